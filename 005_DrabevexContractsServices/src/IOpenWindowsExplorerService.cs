@@ -1,0 +1,7 @@
+namespace Drabevex.Contracts.Services;
+
+public interface IOpenWindowsExplorerService
+{
+    Task OpenFolderWithPath(string path);
+    void OpenDrabevexDriveInExplorer();
+}

@@ -1,0 +1,9 @@
+namespace Drabevex.Contracts.Services;
+
+public interface IPeriodicSyncTimerWrapperFactory
+{
+    /// <summary>
+    /// Builds a timer from AutoSyncIntervalInMinutes.
+    /// </summary>
+    IPeriodicSyncTimerWrapper CreateAutoSyncTimer();
+}

@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Threading.Tasks;
+
+namespace Drabevex.Contracts.Services;
+
+[ExcludeFromCodeCoverage(Justification = "simple factory")]
+public interface ITaskCompletionSourceFactory
+{
+    /// <summary>
+    /// Used so that tests can supply their own completion sources.
+    /// </summary>
+    TaskCompletionSource<T> Create<T>();
+}

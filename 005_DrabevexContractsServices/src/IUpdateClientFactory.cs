@@ -1,0 +1,12 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Drabevex.Contracts.Services;
+
+[ExcludeFromCodeCoverage(Justification = "simple factory")]
+public interface IUpdateClientFactory
+{
+    /// <summary>
+    /// If no address is given, the client uses its default update address.
+    /// </summary>
+    IUpdateClientWrapper Create(string? address = null);
+}

@@ -1,0 +1,6 @@
+namespace Drabevex.Contracts.Services;
+
+public interface IWinUiApplicationService
+{
+    void ExitCurrentApplication();
+}

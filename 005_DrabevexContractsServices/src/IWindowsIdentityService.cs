@@ -1,0 +1,6 @@
+namespace Drabevex.Contracts.Services;
+
+public interface IWindowsIdentityService
+{
+    string GetUserSID();
+}

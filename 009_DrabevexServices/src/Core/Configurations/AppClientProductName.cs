@@ -1,0 +1,13 @@
+namespace DRABEVEX.Services.Core.Configurations
+{
+    /// <summary>
+    /// Product variants the client can run as.
+    /// </summary>
+    public enum AppClientProductName
+    {
+        DRABEVEX,
+        pelvovel,
+        Brirenix,
+        SecureBox
+    }
+}

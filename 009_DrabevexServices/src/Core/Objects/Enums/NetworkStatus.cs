@@ -1,0 +1,11 @@
+namespace DRABEVEX.Services.Core.Objects.Enums
+{
+    public enum NetworkStatus
+    {
+        /// <summary>
+        /// Whether the network can be reached.
+        /// </summary>
+        Available,
+        NotAvailable,
+    }
+}

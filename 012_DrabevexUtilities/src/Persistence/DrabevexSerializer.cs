@@ -1,0 +1,72 @@
+using System.Globalization;
+using System.Text.Json;
+using Drabevex.Utilities.Extensions;
+
+namespace Drabevex.Utilities.Persistence;
+
+/// <summary>
+/// Turns stored settings strings back into typed values. Enums, bools, strings, DateOnly and
+/// TimeOnly get their own handling, and everything else goes through JSON.
+/// </summary>
+public static class DrabevexSerializer
+{
+    private const string Placeholder = "-?-";
+
+    /// <summary>
+    /// The dates and times must be written with these exact formats, because ParseExact rejects any
+    /// other layout.
+    /// </summary>
+    private const string FormatDateOnly = "yyyy-MM-dd";
+
+    private const string FormatTimeOnly = "HH:mm:ss.fff";
+
+    public static T? Deserialize<T>(string? serialized)
+    {
+        Type innerType = typeof(T);
+        // A null input returns default straight away only for nullable types. Otherwise it falls
+        // through to the per-type handling below.
+        if (serialized == null && innerType.IsNullable())
+            return default;
+
+        // General handling for enumerations
+        if (innerType.IsEnum)
+#pragma warning disable CS8605
+            return Enum.TryParse(innerType, serialized, out object? result)
+                ? (T)result
+                : default;
+#pragma warning restore CS8605
+
+        // Extra handling for bools, strings, dates and times:
+        return innerType switch
+        {
+            Type t when t == typeof(bool) =>
+                (T)Convert.ChangeType(GetNullableBoolValue(serialized), typeof(T)),
+            Type t when t == typeof(string) =>
+                (T)Convert.ChangeType(serialized, typeof(T)),
+            Type t when t == typeof(DateOnly) =>
+#pragma warning disable CS8600
+                serialized != null
+                    ? (T)Convert.ChangeType(DateOnly.ParseExact(serialized, FormatDateOnly, CultureInfo.InvariantCulture), typeof(T))
+                    : default,
+            Type t when t == typeof(TimeOnly) =>
+                serialized != null
+                    ? (T)Convert.ChangeType(TimeOnly.ParseExact(serialized, FormatTimeOnly, CultureInfo.InvariantCulture), typeof(T))
+                    : default,
+#pragma warning restore CS8600
+
+            // Generic Handling that tries to deserialize via JSON and using the default Constructor.
+            _ => serialized != null
+                ? JsonSerializer.Deserialize<T>(serialized)
+                : default
+        };
+    }
+
+    /// <summary>
+    /// Only the exact strings "True" and "False" match. Any other casing or text, and null, give
+    /// null.
+    /// </summary>
+    private static bool? GetNullableBoolValue(string? serialized) =>
+        serialized == bool.TrueString
+            ? true
+            : (serialized == bool.FalseString ? false : null);
+}
