@@ -107,7 +107,7 @@ public static class Program
     /// Registers every service the commands may need; all singletons are created lazily on first
     /// resolve.
     /// </summary>
-    private static IHostBuilder CreateFullHost()
+    public static IHostBuilder CreateFullHost()
     {
         return Host
             .CreateDefaultBuilder()

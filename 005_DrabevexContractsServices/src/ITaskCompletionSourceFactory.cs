@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 namespace Drabevex.Contracts.Services;
 
-[ExcludeFromCodeCoverage(Justification = "simple factory")]
 public interface ITaskCompletionSourceFactory
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Drabevex.Contracts.Services;
 
-[ExcludeFromCodeCoverage(Justification = "simple factory")]
 public interface IUpdateClientFactory
 {
     /// <summary>

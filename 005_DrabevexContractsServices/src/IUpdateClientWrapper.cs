@@ -3,7 +3,6 @@ using Drabevex.Contracts.Models;
 
 namespace Drabevex.Contracts.Services;
 
-[ExcludeFromCodeCoverage(Justification = "interface for classes that are not testable")]
 public interface IUpdateClientWrapper : IDisposable
 {
     /// <summary>

@@ -7,7 +7,6 @@ using Drabevex.Contracts.Enums;
 using Drabevex.Contracts.Services;
 using Drabevex.Database.Entities;
 using Drabevex.Database.Services;
-using Drabevex.Utilities.Handlers;
 using Drabevex.Utilities.System;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;

@@ -10,7 +10,7 @@ namespace Drabevex.Database.Entities;
 [PrimaryKey(nameof(HostName), nameof(UserId), nameof(DrabevexId))]
 public class BoxEntity : DrabevexItemEntity
 {
-    public required string OriginalName { get; set; }
+    public required string? OriginalName { get; set; }
 
     public BoxType BoxType { get; set; }
 

@@ -2,8 +2,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Drabevex.Database.Entities;
 
-#nullable disable
-
 /// <summary>
 /// Shared columns for boxes, folders and files; Column order puts DrabevexId, HostName and UserId
 /// first in each table.
@@ -23,5 +21,5 @@ public class DrabevexItemEntity
     public required string Name { get; set; }
 
     [Column(Order = 4)]
-    public required string Description { get; set; }
+    public required string? Description { get; set; }
 }

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Drabevex.Database.Entities;
 
-#nullable disable
-
 /// <summary>
 /// The key includes HostName and UserId, so identical DrabevexIds under different users stay
 /// distinct rows.

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Drabevex.Database.Entities;
 
-#nullable disable
-
 /// <summary>
 /// Keyed per host and user like the other synced items.
 /// </summary>
@@ -23,7 +21,7 @@ public class FolderEntity : DrabevexItemEntity
     /// <summary>
     /// Nullable, unlike FileEntity.ParentFolderId, so a folder may have no parent folder.
     /// </summary>
-    public string ParentFolderId { get; set; }
+    public string? ParentFolderId { get; set; }
 
     public DateTime CreatedAt { get; set; }
 

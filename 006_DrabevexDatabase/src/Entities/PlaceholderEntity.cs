@@ -16,7 +16,7 @@ public class PlaceholderEntity
 
     public required long FileSize { get; set; }
 
-    public required string ParentId { get; set; }
+    public required string? ParentId { get; set; }
 
     public required PlaceholderTargetType PlaceholderTargetType { get; set; }
 

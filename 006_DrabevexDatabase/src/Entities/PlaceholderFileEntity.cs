@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Drabevex.Database.Entities;
 
-#nullable disable
-
 /// <summary>
 /// Shares its key with PlaceholderEntity, giving at most one file row per placeholder.
 /// </summary>
@@ -16,7 +14,7 @@ public class PlaceholderFileEntity
     /// <summary>
     /// The hash value representing the file contents at the time it was downloaded.
     /// </summary>
-    public required string FileHash { get; set; }
+    public required string? FileHash { get; set; }
 
     /// <summary>
     /// Identifier is both the key and the foreign key, making this a one-to-one extension of a

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Drabevex.Database.Entities;
 
-#nullable disable
-
 /// <summary>
 /// Users are unique per host and user id pair.
 /// </summary>

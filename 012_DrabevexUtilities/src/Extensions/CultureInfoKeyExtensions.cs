@@ -6,9 +6,9 @@ namespace Drabevex.Utilities.Extensions
     {
         public static bool IsGeneric(this CultureInfoKey key)
         {
-            return key == CultureInfoKey.DevEnglish
-                   || key == CultureInfoKey.Key
-                   || key == CultureInfoKey.System;
+            return key == CultureInfoKey.ShowDevEnglish
+                   || key == CultureInfoKey.ShowKey
+                   || key == CultureInfoKey.FollowSystem;
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ public class CultureInfoObject : ICultureInfoObject
     ///  Returns the Display Name of the current language in the current language, e.g. DisplayName of a 'de'-instance in culture 'en' = 'Deutsch [German]'.
     /// </summary>
     public string DisplayName =>
-        ToString(CultureInfoService.GetCultureInfoKey(System.Globalization.CultureInfo.CurrentUICulture.Name));
+        ToString(CultureInfoService.GetCultureInfoKey(global::System.Globalization.CultureInfo.CurrentUICulture.Name));
 
     public string ToString(CultureInfoKey ciKey)
     {

@@ -5,13 +5,13 @@ namespace Drabevex.Utilities.Localization;
 public static class CultureInfoObjectFactory
 {
     // Constants for generic entries
-    internal static CultureInfoObject ShowDevEnglish => new(CultureInfoKey.DevEnglish, "Developer Language");
+    internal static CultureInfoObject ShowDevEnglish => new(CultureInfoKey.ShowDevEnglish, "Developer Language");
     /// <summary>
     /// These getters build a new instance on every access. The Generic and Real lists below capture
     /// one snapshot each when the type initialises.
     /// </summary>
-    internal static CultureInfoObject ShowKey => new(CultureInfoKey.Key, "Key");
-    internal static CultureInfoObject FollowSystem => new(CultureInfoKey.System, "System");
+    internal static CultureInfoObject ShowKey => new(CultureInfoKey.ShowKey, "Key");
+    internal static CultureInfoObject FollowSystem => new(CultureInfoKey.FollowSystem, "System");
 
     public static readonly IEnumerable<CultureInfoObject> Generic =
     [
@@ -21,36 +21,36 @@ public static class CultureInfoObjectFactory
     ];
 
     // Constants for actual real locales
-    internal static CultureInfoObject German => new(CultureInfoKey.German, "Deutsch", "de-DE", new Dictionary<CultureInfoKey, string>
+    internal static CultureInfoObject German => new(CultureInfoKey.DE, "Deutsch", "de-DE", new Dictionary<CultureInfoKey, string>
     {
-        { CultureInfoKey.English,   "German" },
-        { CultureInfoKey.French,    "Allemand" },
-        { CultureInfoKey.Italian,   "Tedesco" },
+        { CultureInfoKey.EN,   "German" },
+        { CultureInfoKey.FR,    "Allemand" },
+        { CultureInfoKey.IT,   "Tedesco" },
     });
 
     /// <summary>
     /// Every real locale lists a translation for each of the other real locales, so that ToString
     /// can always add a bracket.
     /// </summary>
-    internal static CultureInfoObject English => new(CultureInfoKey.English, "English", "en-US", new Dictionary<CultureInfoKey, string>
+    internal static CultureInfoObject English => new(CultureInfoKey.EN, "English", "en-US", new Dictionary<CultureInfoKey, string>
     {
-        { CultureInfoKey.German,    "Englisch" },
-        { CultureInfoKey.French,    "Anglais" },
-        { CultureInfoKey.Italian,   "Inglese" },
+        { CultureInfoKey.DE,    "Englisch" },
+        { CultureInfoKey.FR,    "Anglais" },
+        { CultureInfoKey.IT,   "Inglese" },
     });
 
-    internal static CultureInfoObject French => new(CultureInfoKey.French, "Français", "fr-FR", new Dictionary<CultureInfoKey, string>
+    internal static CultureInfoObject French => new(CultureInfoKey.FR, "Français", "fr-FR", new Dictionary<CultureInfoKey, string>
     {
-        { CultureInfoKey.English,   "French" },
-        { CultureInfoKey.German,    "Französisch" },
-        { CultureInfoKey.Italian,   "Francese" },
+        { CultureInfoKey.EN,   "French" },
+        { CultureInfoKey.DE,    "Französisch" },
+        { CultureInfoKey.IT,   "Francese" },
     });
 
-    internal static CultureInfoObject Italian => new(CultureInfoKey.Italian, "Italiano", "it-IT", new Dictionary<CultureInfoKey, string>
+    internal static CultureInfoObject Italian => new(CultureInfoKey.IT, "Italiano", "it-IT", new Dictionary<CultureInfoKey, string>
     {
-        { CultureInfoKey.English,   "Italian" },
-        { CultureInfoKey.German,    "Italienisch" },
-        { CultureInfoKey.French,    "Italien" },
+        { CultureInfoKey.EN,   "Italian" },
+        { CultureInfoKey.DE,    "Italienisch" },
+        { CultureInfoKey.FR,    "Italien" },
     });
 
     public static readonly IEnumerable<CultureInfoObject> Real =

@@ -22,8 +22,8 @@ public static class CultureInfoService
     {
         var dictionary = new Dictionary<string, string>
         {
-            { "CultureInfo.CurrentCulture", System.Globalization.CultureInfo.CurrentCulture.Name },
-            { "CultureInfo.CurrentUICulture", System.Globalization.CultureInfo.CurrentUICulture.Name },
+            { "CultureInfo.CurrentCulture", global::System.Globalization.CultureInfo.CurrentCulture.Name },
+            { "CultureInfo.CurrentUICulture", global::System.Globalization.CultureInfo.CurrentUICulture.Name },
         };
 
         if (include_DOTNET_CLI_UI_LANGUAGE)
@@ -53,7 +53,7 @@ public static class CultureInfoService
             dictionary.Add("Customer Language (from settings)", customerLanguageFromDatabase);
         }
 
-        dictionary.Add("Current (chosen) UI Language", System.Globalization.CultureInfo.CurrentUICulture.Name);
+        dictionary.Add("Current (chosen) UI Language", global::System.Globalization.CultureInfo.CurrentUICulture.Name);
 
         return dictionary;
     }
@@ -68,7 +68,7 @@ public static class CultureInfoService
     /// </param>
     /// <param name="ciGUI">The CultureInfo of the GUI language.</param>
     /// <returns>A dictionary with examples.</returns>
-    public static IDictionary<string, string> GetFormatByCulture(System.Globalization.CultureInfo ciFormatting, System.Globalization.CultureInfo ciGUI)
+    public static IDictionary<string, string> GetFormatByCulture(global::System.Globalization.CultureInfo ciFormatting, global::System.Globalization.CultureInfo ciGUI)
     {
         var date = new DateOnly(2023, 12, 24);
         var time = new TimeOnly(20, 15);
@@ -110,11 +110,11 @@ public static class CultureInfoService
     public static CultureInfoKey GetCultureInfoKey(string currentCultureInfo)
     {
         // No locale information passed
-        if (string.IsNullOrEmpty(currentCultureInfo)) return CultureInfoKey.System;
+        if (string.IsNullOrEmpty(currentCultureInfo)) return CultureInfoKey.FollowSystem;
 
         try
         {
-            var ci = new System.Globalization.CultureInfo(currentCultureInfo);
+            var ci = new global::System.Globalization.CultureInfo(currentCultureInfo);
             // A specific culture such as "de-CH" maps through its parent to "de", while a neutral
             // culture uses its own code.
             var languageName = ci.IsNeutralCulture ? ci.TwoLetterISOLanguageName : ci.Parent.TwoLetterISOLanguageName;
@@ -126,12 +126,12 @@ public static class CultureInfoService
                 return key;
             }
 
-            return CultureInfoKey.System;
+            return CultureInfoKey.FollowSystem;
         }
-        catch (System.Globalization.CultureNotFoundException)
+        catch (global::System.Globalization.CultureNotFoundException)
         {
             // An unknown culture name yields System instead of an exception.
-            return CultureInfoKey.System;
+            return CultureInfoKey.FollowSystem;
         }
     }
 
@@ -144,15 +144,15 @@ public static class CultureInfoService
     public static string GetLanguage(CultureInfoKey key, string currentCultureInfo)
     {
         // System is answered with the invariant culture name and never looks up an entry.
-        if (key == CultureInfoKey.System)
-            return System.Globalization.CultureInfo.InvariantCulture.Name;
+        if (key == CultureInfoKey.FollowSystem)
+            return global::System.Globalization.CultureInfo.InvariantCulture.Name;
 
         var current = GetCultureInfoKey(currentCultureInfo);
         // Single throws when no entry has the key, so the null-coalescing fallback only covers a
         // null result.
         var item = CultureInfoObjectFactory.All.Single(i => i.TwoLetterISOLanguageName == key);
 
-        return item?.ToString(current) ?? System.Globalization.CultureInfo.InvariantCulture.Name;
+        return item?.ToString(current) ?? global::System.Globalization.CultureInfo.InvariantCulture.Name;
     }
 
     public static CultureInfoObject? GetCultureInfoObject(CultureInfoKey key)

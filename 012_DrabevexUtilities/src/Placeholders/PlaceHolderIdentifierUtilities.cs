@@ -41,7 +41,7 @@ namespace Drabevex.Utilities.Placeholders
         /// </summary>
         /// <param name="drabevexItem">The Drabevex item model to create the identifier for.</param>
         /// <returns>A placeholder identifier string in the format 'hostName_userId_drabevexId'.</returns>
-        public static string CreatePlaceholderIdentifierForDrabevexItem(DrabevexItemModel drabevexItem)
+        public static string CreatePlaceholderIdentifierForDrabevexItem(this DrabevexItemModel drabevexItem)
         {
             // The order host, user, id must match the index order used when parsing, so that
             // identifiers round-trip.

@@ -1,13 +1,11 @@
 using Drabevex.Contracts.Models;
 using System.Diagnostics.CodeAnalysis;
-using Drabevex.Services.PInvoke;
 
 namespace Drabevex.Services;
 
 /// <summary>
 /// Wraps the native calls that load placeholder file content locally or free it again.
 /// </summary>
-[ExcludeFromCodeCoverage(Justification = "PInvoke wrappers")]
 public interface IPlaceholderHydrationService
 {
     /// <summary>

@@ -6,7 +6,7 @@ namespace DRABEVEX.Services.Core.Configurations
     public enum AppClientProductName
     {
         DRABEVEX,
-        pelvovel,
+        ucloud,
         Brirenix,
         SecureBox
     }

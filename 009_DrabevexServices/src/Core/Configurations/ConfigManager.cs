@@ -1,5 +1,4 @@
 using System;
-using DRABEVEX.Services.Core.Objects.Constants;
 
 namespace DRABEVEX.Services.Core.Configurations
 {

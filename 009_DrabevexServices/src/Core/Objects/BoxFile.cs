@@ -1,5 +1,6 @@
 using System;
 using DRABEVEX.Services.Core.Objects.Enums;
+using FileOptions = DRABEVEX.Services.Core.Objects.Enums.FileOptions;
 using System.Xml.Serialization;
 
 namespace DRABEVEX.Services.Core.Objects

@@ -22,9 +22,9 @@ namespace Drabevex.Updater
 
         public IUpdateClientWrapper Create(string? address = default)
         {
-            // A null address falls back to production; an empty string is passed on to UriBuilder
-            // as given.
-            address = address ?? BaseAddressCloudService_Production;
+            // A null address falls back to the DRABEVEX_UPDATE_ADDRESS environment variable, else to
+            // production; an empty string is passed on to UriBuilder as given.
+            address = address ?? Environment.GetEnvironmentVariable("DRABEVEX_UPDATE_ADDRESS") ?? BaseAddressCloudService_Production;
             // Setting Path replaces any path in the given address, so every endpoint ends in the
             // storage container name.
             var uriBuilder = new UriBuilder(address)

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 
 namespace Drabevex.Services.Sync;
 
-[ExcludeFromCodeCoverage(Justification = "polling to stop not testable and the service is simple")]
 public interface IFileContentUpdateService
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DRABEVEX.Services.Core.Repository;
 using System.Runtime.Serialization;
 using DRABEVEX.Services.Core.Objects;
 using DRABEVEX.Services.Core.DTO.Json;

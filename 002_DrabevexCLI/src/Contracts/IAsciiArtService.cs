@@ -1,0 +1,6 @@
+namespace Drabevex.CLI.Contracts;
+
+public interface IAsciiArtService
+{
+    string Current { get; }
+}

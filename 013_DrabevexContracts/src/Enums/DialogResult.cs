@@ -1,0 +1,9 @@
+namespace Drabevex.Contracts.Enums;
+
+public enum DialogResult
+{
+    None,
+    Primary,
+    Secondary,
+    Tertiary
+}

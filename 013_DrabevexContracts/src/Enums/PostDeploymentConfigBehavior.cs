@@ -1,0 +1,8 @@
+namespace Drabevex.Contracts.Enums;
+
+public enum PostDeploymentConfigBehavior
+{
+    Ignore,
+    Overwrite,
+    WriteOnce
+}

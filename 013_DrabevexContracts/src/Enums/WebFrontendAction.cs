@@ -1,0 +1,7 @@
+namespace Drabevex.Contracts.Enums;
+
+public enum WebFrontendAction
+{
+    OPEN,
+    PROPERTIES
+}

@@ -1,0 +1,15 @@
+using Drabevex.Contracts.Enums;
+
+namespace Drabevex.Contracts.Events;
+
+public class AppStateChangedEventArgs : EventArgs
+{
+    public AppStateChangedEventArgs(AppState oldState, AppState newState)
+    {
+        OldState = oldState;
+        NewState = newState;
+    }
+
+    public AppState OldState { get; }
+    public AppState NewState { get; }
+}

@@ -1,0 +1,3 @@
+namespace Drabevex.Contracts.Events;
+
+public delegate void AppStateContributedEventHandler();

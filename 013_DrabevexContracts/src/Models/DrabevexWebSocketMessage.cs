@@ -1,0 +1,16 @@
+using Drabevex.Contracts.Enums;
+
+namespace Drabevex.Contracts.Models;
+
+/// <summary>
+/// A server notification received over the websocket (JSON, names matched case-insensitively).
+/// </summary>
+public class DrabevexWebSocketMessage
+{
+    public long Sequence { get; set; }
+    public string BoxId { get; set; }
+    public string? NodeId { get; set; }
+    public string? ParentId { get; set; }
+    public BoxEvent? BoxEvent { get; set; }
+    public NodeEvent? NodeEvent { get; set; }
+}
