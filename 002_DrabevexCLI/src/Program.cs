@@ -198,7 +198,13 @@ public static class Program
                 services.AddSingleton<Drabevex.Contracts.Services.IAuthenticationCoordinatorService, Drabevex.Services.Authentication.AuthenticationCoordinatorService>();
                 services.AddSingleton<Drabevex.Contracts.Services.IAssemblyService, Drabevex.Services.Utilities.AssemblyService>();
                 services.AddSingleton<Drabevex.Contracts.Services.IAppStateService, Drabevex.Services.AppStateService>();
+                // The services whose changes AppStateService listens to, as the instances registered above.
+                services.AddSingleton<Drabevex.Contracts.Services.IAppStateContributor>(sp => (Drabevex.Contracts.Services.IAppStateContributor)sp.GetRequiredService<Drabevex.Contracts.Services.ISyncService>());
+                services.AddSingleton<Drabevex.Contracts.Services.IAppStateContributor>(sp => (Drabevex.Contracts.Services.IAppStateContributor)sp.GetRequiredService<Drabevex.Contracts.Services.IUploadService>());
+                services.AddSingleton<Drabevex.Contracts.Services.IAppStateContributor>(sp => (Drabevex.Contracts.Services.IAppStateContributor)sp.GetRequiredService<Drabevex.Contracts.Services.IDownloadService>());
+                services.AddSingleton<Drabevex.Contracts.Services.IAppStateContributor>(sp => (Drabevex.Contracts.Services.IAppStateContributor)sp.GetRequiredService<Drabevex.Contracts.Services.IServerAndUserConnectionService>());
                 services.AddSingleton<Drabevex.Contracts.Services.IAppSettingsService, Drabevex.Services.Settings.AppSettingsService>();
+                services.AddSingleton<Drabevex.Contracts.Services.IAppSettingsPersistenceService, Drabevex.Services.Database.AppSettingsPersistenceService>();
                 services.AddSingleton<Drabevex.Contracts.Services.IAppActivitiesService, Drabevex.Services.Application.AppActivitiesService>();
 
                 // DbContexts

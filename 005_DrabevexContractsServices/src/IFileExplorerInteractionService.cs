@@ -10,7 +10,7 @@ public interface IFileExplorerInteractionService
     bool FileExists(string fullPath);
     void MoveFolder(string oldFullPath, string newFullPath);
     void MoveFile(string oldFullPath, string newFullPath);
-    (int filesCount, int directoriesCount, IList<(Exception exception, string path)> exceptionList) CountFilesAndFolders(string path, bool countRootFolder = true);
+    (int foldersCount, int filesCount, IList<(Exception exception, string description)> accessDeniedExceptions) CountFilesAndFolders(string path, bool countRootFolder = true);
     void EnsureFolderExists(string folderPath);
     /// <summary>
     /// Removes everything inside the folder but keeps the folder itself.

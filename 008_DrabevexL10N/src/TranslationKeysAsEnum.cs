@@ -22,6 +22,12 @@ namespace Drabevex.L10N
         [Description("AboutView_GitHash")]
         ABOUTVIEW_GITHASH,
 
+        [Description("AboutView_GiveFeedback_ButtonName")]
+        AboutView_GiveFeedback_ButtonName,
+
+        [Description("AboutView_LearningPlatform_ButtonName")]
+        AboutView_LearningPlatform_ButtonName,
+
         [Description("AboutView_Learning_ButtonName")]
         ABOUTVIEW_LEARNING_BUTTONNAME,
 
@@ -100,6 +106,9 @@ namespace Drabevex.L10N
         [Description("AppState_UploadOrDownloadInProgress")]
         APPSTATE_UPLOADORDOWNLOADINPROGRESS,
 
+        [Description("App_Update_Available_Window_Title")]
+        App_Update_Available_Window_Title,
+
         [Description("BoxSelection_BoxList_Filter")]
         BOXSELECTION_BOXLIST_FILTER,
 
@@ -173,6 +182,9 @@ namespace Drabevex.L10N
         [Description("CLI_VersionOptionDescription")]
         CLI_VERSIONOPTIONDESCRIPTION,
 
+        [Description("Cancel")]
+        Cancel,
+
         [Description("CancelDownloads_ConfirmationDialog_Message")]
         CANCELDOWNLOADS_CONFIRMATIONDIALOG_MESSAGE,
 
@@ -242,6 +254,9 @@ namespace Drabevex.L10N
         [Description("DUMMY_TextWith_Tab_Placeholder")]
         DUMMY_TEXTWITH_TAB_PLACEHOLDER,
 
+        [Description("Drabevex_Ui_Common_Dialog_DangerZone_Message_Delete")]
+        Drabevex_Ui_Common_Dialog_DangerZone_Message_Delete,
+
         [Description("ErrorMessage_DatabaseError_Content")]
         ERRORMESSAGE_DATABASEERROR_CONTENT,
 
@@ -259,6 +274,39 @@ namespace Drabevex.L10N
 
         [Description("ExitApp_ConfirmationDialog_Title")]
         EXITAPP_CONFIRMATIONDIALOG_TITLE,
+
+        [Description("LOGIN_ERROR_EMAIL_OR_PASSWORD_EMPTY")]
+        LOGIN_ERROR_EMAIL_OR_PASSWORD_EMPTY,
+
+        [Description("LOGIN_ERROR_INVALID_CREDENTIALS")]
+        LOGIN_ERROR_INVALID_CREDENTIALS,
+
+        [Description("LOGIN_ERROR_INVALID_DOMAIN")]
+        LOGIN_ERROR_INVALID_DOMAIN,
+
+        [Description("LOGIN_ERROR_INVALID_EMAIL")]
+        LOGIN_ERROR_INVALID_EMAIL,
+
+        [Description("LOGIN_ERROR_SERVER_NOT_AVAILABLE")]
+        LOGIN_ERROR_SERVER_NOT_AVAILABLE,
+
+        [Description("LOGIN_ERROR_TIMEOUT_OCCURRED")]
+        LOGIN_ERROR_TIMEOUT_OCCURRED,
+
+        [Description("LOGIN_ERROR_TWO_FACTOR_AUTH_BLOCKED")]
+        LOGIN_ERROR_TWO_FACTOR_AUTH_BLOCKED,
+
+        [Description("LOGIN_ERROR_TWO_FACTOR_AUTH_NOT_AVAILABLE")]
+        LOGIN_ERROR_TWO_FACTOR_AUTH_NOT_AVAILABLE,
+
+        [Description("LOGIN_ERROR_TWO_FACTOR_AUTH_VERIFICATION_CODE_EXPIRED")]
+        LOGIN_ERROR_TWO_FACTOR_AUTH_VERIFICATION_CODE_EXPIRED,
+
+        [Description("LOGIN_ERROR_TWO_FACTOR_AUTH_VERIFICATION_CODE_INVALID")]
+        LOGIN_ERROR_TWO_FACTOR_AUTH_VERIFICATION_CODE_INVALID,
+
+        [Description("LOGIN_ERROR_USER_ALREADY_IN_USE")]
+        LOGIN_ERROR_USER_ALREADY_IN_USE,
 
         [Description("LoginSso_Example_SsoUrl")]
         LOGINSSO_EXAMPLE_SSOURL,
@@ -368,6 +416,9 @@ namespace Drabevex.L10N
         [Description("LoginView_UserName_PlaceholderText")]
         LOGINVIEW_USERNAME_PLACEHOLDERTEXT,
 
+        [Description("MainWindow__AppStatus__SignedOutMessage")]
+        MainWindow__AppStatus__SignedOutMessage,
+
         [Description("NewAppVersionAvailableView_Button_Ok")]
         NEWAPPVERSIONAVAILABLEVIEW_BUTTON_OK,
 
@@ -385,6 +436,12 @@ namespace Drabevex.L10N
 
         [Description("NewAppVersionAvailableView_VersionOnline")]
         NEWAPPVERSIONAVAILABLEVIEW_VERSIONONLINE,
+
+        [Description("No")]
+        No,
+
+        [Description("RESEND_SMS")]
+        RESEND_SMS,
 
         [Description("RemoveAccount_AreYouSure_CancelButton")]
         REMOVEACCOUNT_AREYOUSURE_CANCELBUTTON,
@@ -419,6 +476,39 @@ namespace Drabevex.L10N
         [Description("RemoveLocalBoxes_LocalChangesInfoDialog_Title")]
         REMOVELOCALBOXES_LOCALCHANGESINFODIALOG_TITLE,
 
+        [Description("SIGN_IN")]
+        SIGN_IN,
+
+        [Description("SYNC_ERROR_AUTHENTICATION")]
+        SYNC_ERROR_AUTHENTICATION,
+
+        [Description("SYNC_ERROR_AUTHORIZATION")]
+        SYNC_ERROR_AUTHORIZATION,
+
+        [Description("SYNC_ERROR_CANNOT_MODIFY")]
+        SYNC_ERROR_CANNOT_MODIFY,
+
+        [Description("SYNC_ERROR_CANNOT_MODIFY_PARENT_ITEM")]
+        SYNC_ERROR_CANNOT_MODIFY_PARENT_ITEM,
+
+        [Description("SYNC_ERROR_CONNECTION_NOT_POSSIBLE")]
+        SYNC_ERROR_CONNECTION_NOT_POSSIBLE,
+
+        [Description("SYNC_ERROR_ENTRY_NO_LONGER_EXISTS")]
+        SYNC_ERROR_ENTRY_NO_LONGER_EXISTS,
+
+        [Description("SYNC_ERROR_OUTSIDE_TIME_INTERVAL")]
+        SYNC_ERROR_OUTSIDE_TIME_INTERVAL,
+
+        [Description("SYNC_ERROR_SYNC_NOT_ALLOWED")]
+        SYNC_ERROR_SYNC_NOT_ALLOWED,
+
+        [Description("SYNC_ERROR_UNEXPECTED_RESPONSE")]
+        SYNC_ERROR_UNEXPECTED_RESPONSE,
+
+        [Description("SYNC_ERROR_UNKNOWN")]
+        SYNC_ERROR_UNKNOWN,
+
         [Description("SelectBoxesView_InstructionText")]
         SELECTBOXESVIEW_INSTRUCTIONTEXT,
 
@@ -427,6 +517,9 @@ namespace Drabevex.L10N
 
         [Description("SelectBoxesView_StartSyncButton")]
         SELECTBOXESVIEW_STARTSYNCBUTTON,
+
+        [Description("Services_DrabevexStatusExtension_BoxStateCalculator_CurrentlyNotSyncingTitle")]
+        Services_DrabevexStatusExtension_BoxStateCalculator_CurrentlyNotSyncingTitle,
 
         [Description("SettingsView_BoxSelectionBehaviour_AlwaysAdd")]
         SETTINGSVIEW_BOXSELECTIONBEHAVIOUR_ALWAYSADD,
@@ -698,6 +791,15 @@ namespace Drabevex.L10N
         [Description("TrayIcon_ToolTip")]
         TRAYICON_TOOLTIP,
 
+        [Description("UserInteraction_InstallationIssues_Body")]
+        UserInteraction_InstallationIssues_Body,
+
+        [Description("UserInteraction_InstallationIssues_Title")]
+        UserInteraction_InstallationIssues_Title,
+
+        [Description("UserInteraction_OK")]
+        UserInteraction_OK,
+
         /// <summary>
         /// These member names and their lookup names use different words for the middle part. The
         /// attribute string is what is looked up, so renaming only the members leaves the lookups
@@ -750,5 +852,32 @@ namespace Drabevex.L10N
 
         [Description("WindowTitle_Settings")]
         WINDOWTITLE_SETTINGS,
+
+        [Description("WouldYouLikeRemoveAccountFromDesktop")]
+        WouldYouLikeRemoveAccountFromDesktop,
+
+        [Description("Yes")]
+        Yes,
+
+        [Description("title_apiBox")]
+        title_apiBox,
+
+        [Description("title_box")]
+        title_box,
+
+        [Description("title_file")]
+        title_file,
+
+        [Description("title_folder")]
+        title_folder,
+
+        [Description("title_nbdBox")]
+        title_nbdBox,
+
+        [Description("title_tempBox")]
+        title_tempBox,
+
+        [Description("w_title_sync")]
+        w_title_sync,
     }
 }

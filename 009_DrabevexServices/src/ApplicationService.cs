@@ -109,10 +109,10 @@ public class ApplicationService : IApplicationService
         if (!_drabevexDbAccessService.EnsureDbExistsAndIsMigratedToLatest())
         {
             await _userInteractionService.ShowDialog(
-              message: string.Format(
+              content: string.Format(
                 LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.UserInteraction_InstallationIssues_Body),
                 _brandingService.DatabaseName, _dbContextService.GetDbDirectoryPath()),
-              optionPrimary: (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.UserInteraction_OK), () => { })!,
+              primary: (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.UserInteraction_OK), () => { })!,
               title: LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.UserInteraction_InstallationIssues_Title));
 
             return false;
@@ -134,7 +134,7 @@ public class ApplicationService : IApplicationService
         try
         {
             (bool? enabled, bool? notDisabledForUser) = _windowsRegistryService.GetApplicationAutostart(
-                fileName: null);
+                funcGetInstallDir: null);
 
             // Both values null means no registry entry exists yet. Any other combination counts as
             // registered, so a choice the user made earlier is never overwritten.
@@ -142,9 +142,9 @@ public class ApplicationService : IApplicationService
             {
                 // app is newly started, never been registered -> set autostart in place to true
                 _windowsRegistryService.SetApplicationAutostart(
-                    enabled: true,
-                    enabledForActualUserOnly: false,
-                    fileName: null);
+                    autostartEnabled: true,
+                    disableSettingForUser: false,
+                    funcGetInstallDir: null);
 
                 _logger.LogInformation("The app was newly registered for Windows StartUp Apps, auto start is enabled.");
             }
@@ -200,14 +200,14 @@ public class ApplicationService : IApplicationService
     public void LogStartUpInformation(string nameAppRequestedTheme)
     {
         // just in case the db has still an unknown language key ...
-        if (_appSettingsService.UiLanguage == CultureInfoKey.__EnforceKey)
+        if (_appSettingsService.UiLanguage == CultureInfoKey.ShowKey)
         {
             _logger.LogInfoWithScope($"The wished language from db '{_appSettingsService.UiLanguage} - enforce key'; we will show keys.");
         }
         else if (_appSettingsService.SupportedCultures.Count(c => c.TwoLetterISOLanguageName == _appSettingsService.UiLanguage) != 1)
         {
             _logger.LogInfoWithScope($"The wished language from db '{_appSettingsService.UiLanguage}', is not (anymore) supported; we will fallback to 'FollowSystem'.");
-            _appSettingsService.UiLanguage = CultureInfoKey.Default;
+            _appSettingsService.UiLanguage = CultureInfoKey.FollowSystem;
         }
 
         var content = new StringBuilder();
@@ -232,9 +232,9 @@ public class ApplicationService : IApplicationService
         content.Append(FormatOutputService.FormatToTable(osDictionary));
 
         content.Append(FormatOutputService.FormatToTable(CultureInfoService.GetCultureInfo(
-            supportedCultures: string.Join(", ", LocalizationResourceManager.GetAvailableCultures().Select(i => i.Name)),
-            uiLanguage: _appSettingsService.UiLanguage.ToString(),
-            isCaseSensitive: false)));
+            availableLanguages: string.Join(", ", LocalizationResourceManager.GetAvailableCultures().Select(i => i.Name)),
+            customerLanguageFromDatabase: _appSettingsService.UiLanguage.ToString(),
+            include_DOTNET_CLI_UI_LANGUAGE: false)));
 
         content.Append(FormatOutputService.FormatToTable(CultureInfoService.GetFormatByCulture(CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture)));
 
@@ -275,7 +275,7 @@ public class ApplicationService : IApplicationService
 
         _appActivitiesService.AddAppActivity(AppActivity.CreateAppCloseActivity());
 
-        _logger.LogInfoWithScope(FormatOutputService.FormatToTable(GetAppMetricsOnClosing(), decorateKey: true));
+        _logger.LogInfoWithScope(FormatOutputService.FormatToTable(GetAppMetricsOnClosing()));
         _logger.LogInfoWithScope("Exiting application ...");
         _logger.LogInformation("\\\\\\ END ///{NL}", _environmentVariableService.NewLine);
 
@@ -322,14 +322,14 @@ public class ApplicationService : IApplicationService
 
     /// <summary>
     /// Healthy only when the database placeholder count equals the number of folders plus files
-    /// under the sync root and counting reported no errors. Symbolic links are not counted.
+    /// under the sync root and counting reported no errors. The sync root itself is not counted.
     /// </summary>
     private async Task<bool> CheckHealthOfPlaceholders(string logPrefix)
     {
         int countDbEntries = await _drabevexDbAccessService.CountPlaceholders();
         
         (int folders, int files, IList<(SysException Exception, string Message)> errors
-        ) =  _fileExplorerInteractionService.CountFilesAndFolders(_syncRootSettingsService.SyncRootPath, countSymLinks: false);
+        ) =  _fileExplorerInteractionService.CountFilesAndFolders(_syncRootSettingsService.SyncRootPath, countRootFolder: false);
         int countExplorer = folders + files;
 
         if (countDbEntries != countExplorer || errors.Count > 0)

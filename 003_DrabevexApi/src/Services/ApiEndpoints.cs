@@ -3,7 +3,7 @@ namespace Drabevex.Api.Services;
 /// <summary>
 /// Service paths, relative to the host.
 /// </summary>
-internal static class ApiEndpoints
+internal static class UrlPaths
 {
     /// <summary>
     /// Root paths of the three API families; the paths below repeat them as literals.
@@ -28,5 +28,5 @@ internal static class ApiEndpoints
     /// Classic API form of Boxes, kept apart from the public /api/boxes.
     /// </summary>
     internal const string BoxesClassic = "/webapp/rest/boxes";
-    internal const string UiBoxChildren = "/uiapi/BoxAPI/v1/rest/children";
+    internal const string Children = "/uiapi/BoxAPI/v1/rest/children";
 }

@@ -259,8 +259,8 @@ namespace Drabevex.Api.Services
                 {
                     ct.ThrowIfCancellationRequested();
 
-                    // Items that are neither DIRECTORY nor FILE are skipped silently.
-                    if (item.Type == ItemType.DIRECTORY)
+                    // Items that are neither FOLDER nor FILE are skipped silently.
+                    if (item.Type == ItemType.FOLDER)
                     {
                         folderModels.Add(new FolderModel()
                         {

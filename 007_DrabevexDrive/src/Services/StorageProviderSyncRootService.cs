@@ -12,6 +12,7 @@ using Microsoft.Extensions.Logging;
 using Drabevex.Utilities.Extensions;
 using Vanara.PInvoke;
 using Drabevex.Contracts.System;
+using Drabevex.PInvokeWrapper;
 using Vanara.Extensions;
 using System.Runtime.CompilerServices;
 using Vanara.InteropServices;
@@ -127,7 +128,7 @@ public class StorageProviderSyncRootService(
             // value for it as a column on items.
             foreach (var customProperty in _syncRootSettingsService.CustomProperties)
             {
-                syncRootInfo.StorageProviderItemPropertyDefinitions.Add(new StorageProviderItemPropertyDefinition() { DisplayNameResource = customProperty.DisplayName, Id = customProperty.Id });
+                syncRootInfo.StorageProviderItemPropertyDefinitions.Add(new StorageProviderItemPropertyDefinition() { DisplayNameResource = customProperty.CustomPropertyHandlerName, Id = customProperty.ColumnIndex });
             }
             StorageProviderSyncRootManager.Register(syncRootInfo);
             // The sleep follows registration, before control returns to callers that go on to

@@ -3,6 +3,7 @@ using Drabevex.Contracts.Services;
 using Microsoft.Extensions.Logging;
 using System.Text.RegularExpressions;
 using System.Runtime.Versioning;
+using System.Runtime.InteropServices;
 using Windows.Storage;
 using Drabevex.Utilities.Extensions;
 using System.Diagnostics.CodeAnalysis;
@@ -76,11 +77,11 @@ public class UpdatePlaceholderMetadataService(
 
     private static string GetBoxTypeNameFromType(BoxType boxType)
     {
-        // Any box type other than Users, Temp and TempApi falls back to the title_nbdBox label.
+        // Any box type other than Privacy, ExpiringPrivacy and TempApi falls back to the title_nbdBox label.
         return boxType switch
         {
-            BoxType.Users => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.title_box),
-            BoxType.Temp => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.title_tempBox),
+            BoxType.Privacy => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.title_box),
+            BoxType.ExpiringPrivacy => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.title_tempBox),
             BoxType.TempApi => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.title_apiBox),
             _ => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.title_nbdBox)
         };
@@ -285,7 +286,7 @@ public class UpdatePlaceholderMetadataService(
     internal static string BuildToolTipStringForBox(string prefix, BoxModel box)
     {
         // The expiry is shown in local time. The text is appended only when ExpiresAt has a value,
-        // for example "P: 42 -> Temp, Temp Box will expire at …".
+        // for example "P: 42 -> ExpiringPrivacy, Temp Box will expire at …".
         var expiresString = box.ExpiresAt.HasValue ? ", Temp Box will expire at " + box.ExpiresAt.Value.ToLocalTime().ToString() : string.Empty;
         // A null or empty description adds nothing, so there is no trailing ", ".
         var additionalInfo = string.IsNullOrEmpty(box.Description) ? "" : $", {box.Description}";

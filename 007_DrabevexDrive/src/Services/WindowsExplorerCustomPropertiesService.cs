@@ -105,8 +105,8 @@ public class WindowsExplorerCustomPropertiesService : IWindowsExplorerCustomProp
 		}
 
 		// SHCNF_FLUSH makes the notification complete before returning, so Explorer picks up the
-		// new values; the return value is ignored.
-		_ = NativeLibraryImports.SHChangeNotify(SHCNE.SHCNE_ALLEVENTS, SHCNF.SHCNF_FLUSH | SHCNF.SHCNF_PATHW, pathPlaceholder, IntPtr.Zero);
+		// new values.
+		NativeLibraryImports.SHChangeNotify(SHCNE.SHCNE_ALLEVENTS, SHCNF.SHCNF_FLUSH | SHCNF.SHCNF_PATHW, pathPlaceholder, IntPtr.Zero);
 	}
 
 	/// <summary>

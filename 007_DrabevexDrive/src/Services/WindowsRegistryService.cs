@@ -69,7 +69,7 @@ public class WindowsRegistryService : IWindowsRegistryService
 	/// Only first bytes 2, 3, 8 and 9 are decoded; an empty or non-binary value, a missing key or
 	/// an unknown byte all give (null, null).
 	/// </summary>
-	public (bool? enabled, bool? hasUserDisabledApp) GetApplicationAutostart(Func<string> funcGetInstallDir = null)
+	public (bool? IsAutostartEnabled, bool? CanAutostartBeChanged) GetApplicationAutostart(Func<string> funcGetInstallDir = null)
 	{
 		string installDir = funcGetInstallDir == null
 			? GetInstallDir()

@@ -1,15 +1,14 @@
-using Drabevex.Contracts.DatabaseModels;
 using Drabevex.Contracts.Models;
 using Drabevex.Contracts.Services;
 using Drabevex.L10N;
 using Drabevex.Utilities;
+using System;
+using System.Linq;
+using System.Threading.Tasks;
 
 namespace Drabevex.Services.Authentication;
 
 using Drabevex.Contracts.Services;
-using System;
-using System.Linq;
-using System.Threading.Tasks;
 
 /// <summary>
 /// Notes: A problem can happen albeit minimal. The idgardhost, in rare cases, may grant access to the drabevex drive before the sync is complete, if syncing includes hydrating files.

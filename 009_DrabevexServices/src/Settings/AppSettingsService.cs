@@ -9,10 +9,23 @@ namespace Drabevex.Services.Settings;
 public class AppSettingsService : IAppSettingsService
 {
     /// <summary>
-    /// Read when building report names; if it is never assigned, GetReportNameCSV throws on the
-    /// null reference.
+    /// Read when building report names.
     /// </summary>
     private IBrandingService _brandingService;
+
+    /// <summary>
+    /// The folders lie beside the sync root, under the product folder in local app data.
+    /// </summary>
+    public AppSettingsService(IEnvironmentVariableService environmentVariableService, IBrandingService brandingService)
+    {
+        _brandingService = brandingService;
+        var productFolder = Path.Join(environmentVariableService.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), brandingService.ProductName);
+        LogFileFolder = Path.Join(productFolder, "logs");
+        ReportsFolder = Path.Join(productFolder, "reports");
+        BrowserDataFolder = Path.Join(productFolder, "browser_data");
+        ConfigFolder = Path.Join(productFolder, "config");
+    }
+
     /// <summary>
     /// Logfile folder
     /// </summary>

@@ -108,7 +108,7 @@ public class PostDeploymentConfigService : IPostDeploymentConfigService
                         // WriteOnce persists only when no value is stored yet under the key, so
                         // later edits made in the app are kept.
                         var stored = await persistence.LoadSetting<T>(appSettingsKey);
-                        if (!stored.exists)
+                        if (!stored.success)
                         {
                             await PersistConfigurationAndReloadAllSettings(appSettingsKey, settings);
                         }

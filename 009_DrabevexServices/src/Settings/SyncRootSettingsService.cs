@@ -89,5 +89,5 @@ public class SyncRootSettingsService : ISyncRootSettingsService
     /// <summary>
     /// CustomProperties for box type in WinExplorer.
     /// </summary>
-    public IEnumerable<(string propertyName, int propertyId)> CustomProperties { get; init; }
+    public IEnumerable<(string CustomPropertyHandlerName, int ColumnIndex)> CustomProperties { get; init; }
 }

@@ -71,7 +71,7 @@ public class CreateNewContentOnServerService(
     /// </summary>
     public async Task<SyncErrorState> UpdateFileInBox(BoxModel box, string filePath, string identifier, CancellationToken ct)
     {
-        string fileId = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(identifier).fileId;
+        string fileId = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(identifier).DrabevexItemId;
         try
         {
             bool uploadSuccess = await UpdateFile(box, filePath, ct);

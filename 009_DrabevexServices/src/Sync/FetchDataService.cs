@@ -55,7 +55,7 @@ public class FetchDataService : IFetchDataService
     {
         // The host key is taken from the placeholder identifier, so the identifier must use the
         // server placeholder format.
-        DrabevexHostKey hostKey = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(placeholder.Identifier).hostKey;
+        DrabevexHostKey hostKey = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(placeholder.Identifier).DrabevexHostKey;
         DownloadModel download = new()
         {
             Identifier = placeholder.Identifier,

@@ -47,7 +47,7 @@ public class GetDrabevexInfoFromPathService : IGetDrabevexInfoFromPathService
                 }
                 else
                 {
-                    parentId = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(parentPlaceHolder.Identifier).drabevexItemId;
+                    parentId = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(parentPlaceHolder.Identifier).DrabevexItemId;
                 }
             }
         }

@@ -96,7 +96,7 @@ public class SyncBoxService : ISyncBoxService
 
                 await _syncErrorStateService.SetItemToErrorState(
                     Path.Combine(_syncRootSettingsService.SyncRootPath, box.Name),
-                    SyncErrorState.AccessPeriodInvalid).ConfigureAwait(false);
+                    SyncErrorState.ERROR_OUTSIDE_TIME_INTERVAL).ConfigureAwait(false);
 
                 return false;
             }

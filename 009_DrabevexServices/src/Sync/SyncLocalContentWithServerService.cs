@@ -61,7 +61,7 @@ public class SyncLocalContentWithServerService : ISyncLocalContentWithServerServ
     public async Task<bool> CreateNewContentForBoxOnServer(BoxModel box, CancellationToken ct)
     {
         var (allChangedFilesSuccessfullyUpdated, changedFilePaths) = await UpdateLocallyChangedFilesForBox(box, ct);
-        var boxFullPath = System.IO.Path.Join(_syncRootSettingsService.SyncRootPath, box.Name);
+        var boxFullPath = Path.Join(_syncRootSettingsService.SyncRootPath, box.Name);
         var failedFoldersList = await CreateNewFoldersOnServer(box, boxFullPath, ct);
         var allNewFilesInBoxSuccessfullyHandled = await CreateAllNewFilesOnServer(box, boxFullPath, failedFoldersList, changedFilePaths, ct);
         return allChangedFilesSuccessfullyUpdated && !failedFoldersList.Any() && allNewFilesInBoxSuccessfullyHandled;
@@ -153,7 +153,7 @@ public class SyncLocalContentWithServerService : ISyncLocalContentWithServerServ
     private async Task<bool> UpdateExistingFileOnServer(BoxModel box, string identifier, string localFilePath, CancellationToken ct)
     {
         var result = await _createNewContentOnServerService.UpdateFileInBox(box, localFilePath, identifier, ct);
-        if (result == SyncErrorState.NOSERRORS)
+        if (result == SyncErrorState.Nothing)
         {
             await _changedFilesTrackerService.ResetFileChangedStatus(localFilePath);
         }
@@ -180,7 +180,7 @@ public class SyncLocalContentWithServerService : ISyncLocalContentWithServerServ
             {
                 ct.ThrowIfCancellationRequested();
                 var result = await _createNewContentOnServerService.CreateFolderInBox(box, folderPath, ct);
-                if (result != SyncErrorState.NOSERRORS)
+                if (result != SyncErrorState.Nothing)
                 {
                     await _syncErrorStateService.SetItemToErrorState(folderPath, result);
                     // All subfolders must fail, becasue parent would fail, so failed subfolders can be ignored.

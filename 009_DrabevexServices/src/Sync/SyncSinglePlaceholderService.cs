@@ -336,7 +336,7 @@ public class SyncSinglePlaceholderService : ISyncSinglePlaceholderService
 			var fileDownload = new DownloadModel
 			{
 				Identifier = placeholder.Identifier,
-				HostKey = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(placeholder.Identifier).drabevexServerKey,
+				HostKey = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(placeholder.Identifier).DrabevexHostKey,
 				State = QueueItemState.New,
 				RelativeFilePathInSyncRoot = placeholder.RelativePathToTarget,
 				FileName = Path.GetFileName(placeholder.RelativePathToTarget),

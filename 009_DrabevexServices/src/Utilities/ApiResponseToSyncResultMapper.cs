@@ -6,13 +6,13 @@ namespace Drabevex.Services.Utilities;
 
 internal static class ApiResponseToSyncResultMapper
 {
-  internal static SyncErrorState MapGetContentResultToSyncErrorState(FolderContentResultRestApi folderContentResult)
+  internal static SyncErrorState MapGetContentResultToSyncErrorState(this FolderContentResultRestApi folderContentResult)
   {
     // Results not listed here map to ERROR_UNKNOWN.
     return folderContentResult switch
     {
       FolderContentResultRestApi.SUCCESS_FOUND
-        => SyncErrorState.SUCCESS,
+        => SyncErrorState.Nothing,
       FolderContentResultRestApi.ERROR_SYNC_NOT_ALLOWED
         => SyncErrorState.ERROR_SYNC_NOT_ALLOWED,
       FolderContentResultRestApi.ERROR_OUTSIDE_TIME_INTERVAL
@@ -25,7 +25,7 @@ internal static class ApiResponseToSyncResultMapper
   /// Returns false when there is no interval. Both bounds are exclusive, so the exact start and end
   /// instants count as inside.
   /// </summary>
-  internal static bool IsOutsideAccessValidityInterval(BoxModel box)
+  internal static bool IsOutsideAccessValidityInterval(this BoxModel box)
   {
     if (box.AccessValidityInterval == null)
     {

@@ -12,7 +12,7 @@ internal static class DrabevexItemUtilities
   /// <summary>
   /// Items with different IDs can have the same name. Rename them to ensure, that the items can be synchronized without ambiguity.
   /// </summary>
-  internal static void RenameItemsWithNameConflicts(IEnumerable<DrabevexItemModel> items, ILogger logger)
+  internal static void RenameItemsWithNameConflicts(this IEnumerable<DrabevexItemModel> items, ILogger logger)
   {
     // Quadratic scan; names are compared ignoring case, and every member of a conflicting group is
     // renamed, including the first one.

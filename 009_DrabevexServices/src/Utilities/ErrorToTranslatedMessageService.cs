@@ -44,7 +44,7 @@ public class ErrorToTranslatedMessageService : IErrorToTranslatedMessageService
   /// </summary>
   public string Convert(SyncErrorState value, CultureInfoKey? language = null)
   {
-    if (value == SyncErrorState.SUCCESS)
+    if (value == SyncErrorState.Nothing)
     {
       return string.Empty;
     }

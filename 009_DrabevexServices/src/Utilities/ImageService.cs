@@ -165,11 +165,11 @@ public class ImageService : IImageService
   {
     switch (boxType)
     {
-      case BoxType.DATAROOM:
+      case BoxType.Dataroom:
         return "Dataroom" + _iconPostfix + ".ico";
-      case BoxType.PRIVACYBOX:
+      case BoxType.Privacy:
         return "PrivacyBox" + _iconPostfix + ".ico";
-      case BoxType.TEMPORARYBOX:
+      case BoxType.ExpiringPrivacy:
         return "TemporaryBox" + _iconPostfix + ".ico";
     }
 

@@ -58,9 +58,9 @@ namespace Drabevex.Ui.Commands
                            // Fallback to default ui language, if not found yet, better than crash...
                            if (newCi == null)
                            {
-                               // Always ends with a culture for CultureInfoKey.De, so the
+                               // Always ends with a culture for CultureInfoKey.DE, so the
                                // assignments below never get null.
-                               newCi = new CultureInfo(CultureInfoService.GetCultureInfoObject(CultureInfoKey.De).CultureInfoString);
+                               newCi = new CultureInfo(CultureInfoService.GetCultureInfoObject(CultureInfoKey.DE).CultureInfoString);
                                logger.LogDebug("No founded UI language fallback to {CiName}", CultureName(newCi));
                            }
 

@@ -48,7 +48,7 @@ namespace Drabevex.Ui.Commands
                                }
                                else
                                {
-                                   isAuthenticated = await authenticationService.IsAuthenticated(box.DrabevexHostKey);
+                                   isAuthenticated = await authenticationService.IsAuthenticated(box.DrabevexHostKey, CancellationToken.None);
                                    dicCheckedBoxHostKeys.Add(box.DrabevexHostKey, isAuthenticated);
                                }
 

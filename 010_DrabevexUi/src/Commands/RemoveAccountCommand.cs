@@ -26,12 +26,12 @@ public class RemoveAccountCommand : DelegateCommand<UserModel>, IRemoveAccountCo
                 throw new InvalidOperationException("No valid user object!");
 
             // Removal runs only from the "Yes" button callback; "No" just logs the cancellation.
-            // Passing null leaves no third action, with Cancel as the close button text.
-            var dialogResult = await userInteractionService.ShowDialog(LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.WouldYouLikeRemoveAccountFromDesktop),
-                                                                       (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.No), () => logger.LogInfoWithScope($"Remove user data for user {userModel.DrabevexHostKey.UserId} and server {userModel.DrabevexHostKey.HostName} was cancelled by user.")),
-                                                                       (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.Yes), () => removeAccountService.RemoveAllLocalDataForAccount(userModel.DrabevexHostKey)),
+            // Passing null leaves no third action; the title is shown as the headline.
+            var dialogResult = await userInteractionService.ShowDialog(LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_MESSAGE),
+                                                                       (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_CANCELBUTTON), () => logger.LogInfoWithScope($"Remove user data for user {userModel.DrabevexHostKey.UserId} and server {userModel.DrabevexHostKey.HostName} was cancelled by user.")),
+                                                                       (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_CONFIRMBUTTON), () => removeAccountService.RemoveAllLocalDataForAccount(userModel.DrabevexHostKey)),
                                                                        null,
-                                                                       LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.Cancel));
+                                                                       LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_TITLE));
 
             logger.LogDebug("ShowDialog was ended with result {Result}.", dialogResult);
         }

@@ -15,7 +15,7 @@ public class ShowAboutCommand : DelegateCommand, IShowAboutCommand
         try
         {
             logger.LogInfoWithScope("Showing about ...");
-            navigationService.ShowWindow<AboutView>();
+            navigationService.ShowWindow<IAboutView>();
         }
         catch (Exception ex)
         {

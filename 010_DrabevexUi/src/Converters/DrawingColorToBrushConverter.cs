@@ -19,15 +19,15 @@ public class DrawingColorToBrushConverter : IValueConverter
         {
             // return an ugly color (mix of red and violett)
             // in case the input value is wrong
-            return new SolidColorBrush(Windows.UI.Color.FromArgb(A: 255, R: 128, G: 0, B: 128));
+            return new SolidColorBrush(Windows.UI.Color.FromArgb(a: 255, r: 128, g: 0, b: 128));
         }
 
         // Alpha is copied as well, so transparent source colours stay transparent.
         return new SolidColorBrush(Windows.UI.Color.FromArgb(
-            A: color.A,
-            R: color.R,
-            G: color.G,
-            B: color.B));
+            a: color.A,
+            r: color.R,
+            g: color.G,
+            b: color.B));
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, string language)

@@ -9,13 +9,13 @@ public class LoginValidationTypeToSelectedTabIndexConverter : IValueConverter
     {
         if (value is LoginValidationType loginValidationType)
         {
-            // Tab order on the login view must be Invalid, HasAgent, NeedToRefreshAgent. Unknown
+            // Tab order on the login view must be TOTP, PASSCODE, LOGINCARD. Unknown
             // types fall back to the first tab.
             return loginValidationType switch
             {
-                LoginValidationType.Invalid => 0,
-                LoginValidationType.HasAgent => 1,
-                LoginValidationType.NeedToRefreshAgent => 2,
+                LoginValidationType.TOTP => 0,
+                LoginValidationType.PASSCODE => 1,
+                LoginValidationType.LOGINCARD => 2,
                 _ => 0
             };
         }
@@ -26,15 +26,15 @@ public class LoginValidationTypeToSelectedTabIndexConverter : IValueConverter
     {
         if (value is int index)
         {
-            // Inverse of Convert. Out-of-range indexes such as -1 map to Invalid.
+            // Inverse of Convert. Out-of-range indexes such as -1 map to TOTP.
             return index switch
             {
-                0 => LoginValidationType.Invalid,
-                1 => LoginValidationType.HasAgent,
-                2 => LoginValidationType.NeedToRefreshAgent,
-                _ => LoginValidationType.Invalid
+                0 => LoginValidationType.TOTP,
+                1 => LoginValidationType.PASSCODE,
+                2 => LoginValidationType.LOGINCARD,
+                _ => LoginValidationType.TOTP
             };
         }
-        return LoginValidationType.Invalid; // Default type if the conversion fails
+        return LoginValidationType.TOTP; // Default type if the conversion fails
     }
 }

@@ -24,7 +24,7 @@ public static class BrandingServiceExtensions
 
         // Adds placeholder values that localized strings can substitute, so branding has to load
         // before those texts are built.
-        API.LocalizationResourceManager.ExtendDefaultReplacements(new Dictionary<string, string>
+        Drabevex.L10N.LocalizationResourceManager.ExtendDefaultReplacements(new Dictionary<string, string>
         {
             { "CLI_TOOL_NAME", "drabevex CLI" },
             { "PRODUCTNAME", config.ProductName },

@@ -13,7 +13,7 @@ public class L10NExtension : MarkupExtension
     public L10NExtension()
     {
         DesignTimeMode = DesignTimeValueMode.Key;
-        DesignTimeLanguage = CultureInfoKey.English;
+        DesignTimeLanguage = CultureInfoKey.EN;
     }
 
     public TranslationKeysAsEnum Key { get; set; }

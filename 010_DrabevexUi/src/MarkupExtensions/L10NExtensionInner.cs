@@ -17,7 +17,7 @@ internal static class L10NExtensionInner
             return Enum.GetName(key)?.ToUpper();
         }
 
-        return API.LocalizationResourceManager.GetL10NString(
+        return Drabevex.L10N.LocalizationResourceManager.GetL10NString(
             key: key,
             culture: mode switch
             {

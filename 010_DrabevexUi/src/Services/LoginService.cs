@@ -69,13 +69,13 @@ public class LoginService : ILoginService
         catch (Exception ex)
         {
             var userInfoDisplay = user == null ? "null" :
-                $"{user.DrabevexHostKey.UserId}_{user.DrabevexHostKey.UserId}";
+                $"{user.DrabevexHostKey.UserId}_{user.DrabevexHostKey.HostName}";
             _logger.LogExceptionWithScope(ex, $"Error during showing login view for user {userInfoDisplay}");
             return false;
         }
     }
 
-    private async Task<bool> OnLoginRequired(object? sender, Contracts.Events.LoginRequiredEventArgs e)
+    private async Task<bool> OnLoginRequired(object? sender, Drabevex.Contracts.Events.LoginRequiredEventArgs e)
     {
         return await ShowLoginView(e.User);
     }
@@ -84,7 +84,7 @@ public class LoginService : ILoginService
     {
         // Named handlers for correct unsubscription on success to avoid multiple Closed
         // event handler, which would lead to wrongly closing windows
-        Contracts.Events.LoginCompletedSuccessfullyEventHandler? loginSuccessHandler = null;
+        Drabevex.Contracts.Events.LoginCompletedSuccessfullyEventHandler? loginSuccessHandler = null;
         loginSuccessHandler = () =>
         {
             // TrySetResult is used because the close below raises Closed, which tries to set

@@ -72,7 +72,7 @@ public class NavigationService : INavigationService
 
     public void CloseAllActiveWindows()
     {
-        foreach (var window in _uiWindows.Values)
+        foreach (var window in _uiWindows.Values.ToList())
         {
             window.Close();
             _logger.LogInfoWithScope($"Close window '{window.GetType().Name}'");

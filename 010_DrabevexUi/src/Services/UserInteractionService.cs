@@ -34,13 +34,13 @@ public class UserInteractionService : IUserInteractionService
     /// obtained; otherwise returns the view's result task.
     /// </summary>
     public Task<DialogResult> ShowDialog(
-        string content, (string Text, Action Action) primary, (string Text, Action Action)? secondary = null,
-        (string Text, Action Action)? tertiary = null, string? headline = null, string? title = null, bool showDangerZone = false)
+        string content, (string primaryText, Action action) primary, (string secondaryText, Action action)? secondary = null,
+        (string tertiaryText, Action action)? tertiary = null, string? headline = null, string? title = null, bool showDangerZone = false)
     {
         // Only one DialogView exists, so a call while a dialog is open reconfigures that same
         // window.
-        _navigationService.ShowWindow<DialogView>();
-        var dialog = _navigationService.GetWindow<DialogView>();
+        _navigationService.ShowWindow<IDialogView>();
+        var dialog = _navigationService.GetWindow<IDialogView>();
         if (dialog == null)
             return Task.FromResult(DialogResult.None);
 
@@ -70,8 +70,8 @@ public class UserInteractionService : IUserInteractionService
     {
         void EmptyAction() { }
 
-        _navigationService.ShowWindow<DialogView>();
-        var dialog = _navigationService.GetWindow<DialogView>();
+        _navigationService.ShowWindow<IDialogView>();
+        var dialog = _navigationService.GetWindow<IDialogView>();
         if (dialog == null)
             return DialogResult.None;
 
@@ -85,11 +85,9 @@ public class UserInteractionService : IUserInteractionService
         _loggerService.LogInformation("{Key} was configured, with [{Actions}] actions",
             logKey, $"P: {dialog.ViewModel.PrimaryButtonText}, S: {dialog.ViewModel.SecondaryButtonText}, T: {dialog.ViewModel.TertiaryButtonText}");
 
-        var result = DialogResult.None;
-        dialog.Closed += (sender, args) => {
-            result = dialog.ViewModel.DialogResult;
-            _loggerService.LogInformation("{Key} was left with '{DialogResult}'", logKey, result);
-        };
+        // Blocks until a button closes the dialog, so it must not be called on the UI thread.
+        var result = dialog.WaitForResultasync().GetAwaiter().GetResult();
+        _loggerService.LogInformation("{Key} was left with '{DialogResult}'", logKey, result);
         return result;
     }
 }

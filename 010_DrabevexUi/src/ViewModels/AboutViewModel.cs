@@ -35,14 +35,14 @@ public class AboutViewModel
     public string VersionInfo => _assemblyService.GetAssemblyInformationalVersion(_assembly) ?? string.Empty;
     
     public string AboutView_DrabevexPlatform_Name => _brandingService.TenantName + ": " + _brandingService.UrlDefaultPlatformHost.HostnameToServerUrl();
-    public string AboutView_GiveFeedback_ButtonName => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.AboutView_GiveFeedback_ButtonName);
+    public string AboutView_GiveFeedback_ButtonName => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.ABOUTVIEW_FEEDBACK_BUTTONNAME);
     
     /// <summary>
     /// Uses the same test as CallLearningUrl, so the learning link is shown only when it has a
     /// command.
     /// </summary>
     public bool ShowLearningLink => !string.IsNullOrEmpty(_brandingService.UrlLearning);
-    public string AboutView_LearningPlatform_ButtonName => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.AboutView_LearningPlatform_ButtonName);
+    public string AboutView_LearningPlatform_ButtonName => LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.ABOUTVIEW_LEARNING_BUTTONNAME);
     
     public string AboutView_LearningPlatform_Link => _brandingService.UrlLearning;
     public string AboutView_DrabevexPlatform_Link => _brandingService.UrlDefaultPlatformHost.HostnameToServerUrl();

@@ -99,9 +99,9 @@ public partial class AppActivitiesViewModel : INotifyPropertyChanged, IDisposabl
         var errorDetailsModels = await _appActivityUpdateService.GetErrorDetails();
         _dispatcherWrapper?.TryEnqueue(() => {
             // A missing user or box falls back to the localized signed-out or not-syncing text.
-            AccountsDetailsText = appActivityUpdate.CurrentUser ?? LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.MainWindow__AppStatus__SignedOutMessage);
+            AccountsDetailsText = appActivityUpdate.CurrentUser ?? LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.APPSTATE_TOOLTIP_NONE);
             FileCountOfCurrentTraffic = _appActivityUpdateService.GetCurrentTrafficCountText(appActivityUpdate.TrafficCount);
-            BoxNameCurrentlySyncing = appActivityUpdate.CurrentlySyncingBox ?? LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.Services_DrabevexStatusExtension_BoxStateCalculator_CurrentlyNotSyncingTitle);
+            BoxNameCurrentlySyncing = appActivityUpdate.CurrentlySyncingBox ?? LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.ACTIVITYVIEW_HEALTHHEADER_NOSYNCINPROGRESS);
             SetAppStateColor(appActivityUpdate.AppState);
             
             // The collections are cleared and refilled instead of replaced, so bindings keep the

@@ -11,7 +11,7 @@ public partial class DialogViewModel : INotifyPropertyChanged
     /// Read once, when the object is created, in the UI language of that moment. The user's input
     /// must equal it exactly (ordinal, case-sensitive) before the buttons enable.
     /// </summary>
-    private readonly string _expectedConfirmText = LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.Drabevex_Ui_Common_Dialog_DangerZone_Message_Delete);
+    private readonly string _expectedConfirmText = LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.CONFIRMATIONDIALOG_DANGERZONE_CONFIRMTEXT);
     private string _headline = string.Empty;
     private string _content = string.Empty;
     private bool _showDangerZoneVisible = false;

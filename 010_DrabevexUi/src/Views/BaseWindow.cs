@@ -119,10 +119,11 @@ public abstract class BaseWindow : Window, IWindow
 
     private static ElementTheme SetUiTheme(UiThemeMode themeMode)
     {
-        // Any value outside the three known modes throws rather than falling back to a theme.
+        // High contrast is drawn by the system over the default theme; any other unknown value
+        // throws rather than falling back to a theme.
         return themeMode switch
         {
-            UiThemeMode.Default => ElementTheme.Default,
+            UiThemeMode.FollowSystem or UiThemeMode.HighContrast => ElementTheme.Default,
             UiThemeMode.Light => ElementTheme.Light,
             UiThemeMode.Dark => ElementTheme.Dark,
             _ => throw new InvalidOperationException($"Unexpected enum value {themeMode} that cannot be translated to {nameof(UiThemeMode)}")

@@ -54,3 +54,8 @@ public interface IAppSettingsView : IWindow
 {
     AppSettingsViewModel ViewModel { get; }
 }
+
+public interface ISyncOverviewView : IWindow
+{
+    SyncOverviewViewModel ViewModel { get; }
+}

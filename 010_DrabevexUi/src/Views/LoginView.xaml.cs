@@ -26,7 +26,7 @@ public partial class LoginView : BaseWindow, ILoginView
         LoginViewModel viewModel,
         IAppSettingsService appSettingsService,
         IBrandingService brandingService
-    ) : base(brandingService, TranslationKeysAsEnum.SIGN_IN, 680, 600)
+    ) : base(brandingService, TranslationKeysAsEnum.WINDOWTITLE_LOGIN, 680, 600)
     {
         InitializeComponent();
 
@@ -221,7 +221,7 @@ public partial class LoginView : BaseWindow, ILoginView
             {
                 ToolTipService.SetToolTip(
                     resendSmsButton,
-                    LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.RESEND_SMS)
+                    LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.LOGINVIEW_RESENDSMS_BUTTONNAME)
                 );
             }
         }

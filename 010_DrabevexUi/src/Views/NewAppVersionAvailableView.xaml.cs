@@ -18,7 +18,7 @@ public sealed partial class NewAppVersionAvailableView : BaseWindow
     public NewAppVersionAvailableView(
         NewAppVersionAvailableViewModel viewModel,
         IBrandingService brandingService)
-        : base(brandingService, TranslationKeysAsEnum.App_Update_Available_Window_Title, 650, 570)
+        : base(brandingService, TranslationKeysAsEnum.WINDOWTITLE_NEWAPPVERSION, 650, 570)
     {
         InitializeComponent();
 

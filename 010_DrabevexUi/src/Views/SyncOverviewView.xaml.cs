@@ -8,7 +8,7 @@ using WinRT;
 namespace Drabevex.Ui.Views;
 
 [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Minor Code Smell", "S101", Justification = "<Pending>")]
-public partial class SyncOverviewView : BaseWindow, IDisposable
+public partial class SyncOverviewView : BaseWindow, ISyncOverviewView, IDisposable
 {
     private bool _disposed;
 
@@ -17,7 +17,7 @@ public partial class SyncOverviewView : BaseWindow, IDisposable
     public SyncOverviewView(
         SyncOverviewViewModel viewModel,
         IBrandingService brandingService
-    ) : base(brandingService, TranslationKeysAsEnum.w_title_sync, minWindowWidth: 450, minWindowHeight: 310)
+    ) : base(brandingService, TranslationKeysAsEnum.WINDOWTITLE_OVERVIEW, width: 450, height: 310)
     {
         InitializeComponent();
         // Must follow InitializeComponent, which assigns MainContainer; before that call it is

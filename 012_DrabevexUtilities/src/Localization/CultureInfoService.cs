@@ -120,7 +120,7 @@ public static class CultureInfoService
             var languageName = ci.IsNeutralCulture ? ci.TwoLetterISOLanguageName : ci.Parent.TwoLetterISOLanguageName;
 
             // This relies on the enum member names being the upper-case two-letter codes, such as
-            // "DE". Anything unmatched falls back to System.
+            // "DE". Anything unmatched falls back to FollowSystem.
             if (!string.IsNullOrEmpty(languageName) && Enum.TryParse(languageName.ToUpper(), out CultureInfoKey key))
             {
                 return key;
@@ -130,7 +130,7 @@ public static class CultureInfoService
         }
         catch (global::System.Globalization.CultureNotFoundException)
         {
-            // An unknown culture name yields System instead of an exception.
+            // An unknown culture name yields FollowSystem instead of an exception.
             return CultureInfoKey.FollowSystem;
         }
     }
@@ -143,7 +143,7 @@ public static class CultureInfoService
     /// <returns>The native language name together with its translation into the current culture.</returns>
     public static string GetLanguage(CultureInfoKey key, string currentCultureInfo)
     {
-        // System is answered with the invariant culture name and never looks up an entry.
+        // FollowSystem is answered with the invariant culture name and never looks up an entry.
         if (key == CultureInfoKey.FollowSystem)
             return global::System.Globalization.CultureInfo.InvariantCulture.Name;
 

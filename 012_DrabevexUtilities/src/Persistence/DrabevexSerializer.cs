@@ -62,6 +62,30 @@ public static class DrabevexSerializer
     }
 
     /// <summary>
+    /// The inverse of Deserialize: the same per-type handling, chosen by T, so a value written
+    /// here reads back as the same value. Null is written as null.
+    /// </summary>
+    public static string? Serialize<T>(T? value)
+    {
+        Type innerType = typeof(T);
+        if (value == null)
+            return null;
+
+        if (innerType.IsEnum)
+            return value.ToString();
+
+        return innerType switch
+        {
+            Type t when t == typeof(bool) || t == typeof(string) => value.ToString(),
+            Type t when t == typeof(DateOnly) =>
+                ((DateOnly)(object)value).ToString(FormatDateOnly, CultureInfo.InvariantCulture),
+            Type t when t == typeof(TimeOnly) =>
+                ((TimeOnly)(object)value).ToString(FormatTimeOnly, CultureInfo.InvariantCulture),
+            _ => JsonSerializer.Serialize(value)
+        };
+    }
+
+    /// <summary>
     /// Only the exact strings "True" and "False" match. Any other casing or text, and null, give
     /// null.
     /// </summary>
