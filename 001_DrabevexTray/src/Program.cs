@@ -36,7 +36,7 @@ public static class Program
         Application.Start(_ =>
         {
             SynchronizationContext.SetSynchronizationContext(new DispatcherQueueSynchronizationContext(DispatcherQueue.GetForCurrentThread()));
-            _ = new App(silentSwitch, args.FirstOrDefault(a => !a.StartsWith('-')));
+            new App(silentSwitch, args.FirstOrDefault(a => !a.StartsWith('-')));
         });
 
         SingleInstance.Release(MutexReleaseReason.NormalAppClose);

@@ -96,7 +96,7 @@ namespace Drabevex.Services.Authentication
 
         private async Task<bool> TriggerLoginRequestAndWaitForResult(UserModel user)
         {
-            var userInfo = user == null ? "null" : user.DrabevexHostKey.UserId + "_" + user.DrabevexHostKey.UserId;
+            var userInfo = user == null ? "null" : user.DrabevexHostKey.HostName + "_" + user.DrabevexHostKey.UserId;
 
             try
             {

@@ -191,11 +191,13 @@ public partial class LoginViewModel : INotifyPropertyChanged
 
     /// <summary>
     /// The password step also reports "verification code required" as its result; that only opens
-    /// the second factor. In the second-factor step it means the code was wrong.
+    /// the second factor. In the second-factor step it, like wrong credentials, means the code was
+    /// wrong (the password was accepted before).
     /// </summary>
     private void ShowLoginError(LoginResultRestApi result)
     {
-        if (result == LoginResultRestApi.VerificationCodeRequired && _selectedVerificationType == LoginValidationType.UserPassword)
+        var isSecondFactorStep = _selectedVerificationType != LoginValidationType.UserPassword;
+        if (result == LoginResultRestApi.VerificationCodeRequired && !isSecondFactorStep)
         {
             LoginErrorMessage = string.Empty;
             return;
@@ -203,8 +205,8 @@ public partial class LoginViewModel : INotifyPropertyChanged
 
         LoginErrorMessage = LocalizationResourceManager.GetL10NString(result switch
         {
+            LoginResultRestApi.INVALID_CREDENTIALS or LoginResultRestApi.VerificationCodeRequired when isSecondFactorStep => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONG2NDFACTOR,
             LoginResultRestApi.INVALID_CREDENTIALS => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONGCREDENTIALS,
-            LoginResultRestApi.VerificationCodeRequired => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONG2NDFACTOR,
             LoginResultRestApi.BLOCKED => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_TOOMANYATTEMPTS,
             LoginResultRestApi.PASSWORD_CHANGE_REQUIRED => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_PASSWORDCHANGEENFORCED,
             LoginResultRestApi.SECOND_FACTOR_SETUP_REQUIRED => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_TOTPSETUPREQUIRED,

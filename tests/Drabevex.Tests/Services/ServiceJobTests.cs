@@ -124,7 +124,7 @@ public class ServiceJobTests
 
         Assert.True(await hydration.Done.Task.WaitAsync(TimeSpan.FromSeconds(15)));
         Assert.Equal("Welcome to the Projects box.", await File.ReadAllTextAsync(path));
-        Assert.NotNull(await h.Get<IDrabevexDbAccessService>().GetHashForFilePlaceholder(Id(h, "f1")));
+        await TestHost.Until(async () => await h.Get<IDrabevexDbAccessService>().GetHashForFilePlaceholder(Id(h, "f1")) != null);
     }
 
     [Fact]
@@ -200,6 +200,20 @@ public class ServiceJobTests
 
         await TestHost.Until(() => Task.FromResult(h.Drive.Placeholders.ContainsKey(h.InSyncRoot("Projects", "web.txt"))));
         Assert.Contains("web.txt", (await h.Get<IDrabevexDbAccessService>().GetAllFilesByBox("b1", Alice(h))).Select(f => f.Name));
+    }
+
+    [Fact]
+    public async Task AppState_FollowsTheContributingServices()
+    {
+        await using var h = await new TestHost().StartAsync();
+        var appState = h.Get<IAppStateService>();
+        appState.RegisterAppStateContributors();
+        await TestHost.Until(() => Task.FromResult(appState.IsInState(AppState.NotAuthenticated)));
+
+        await h.LoginAsync("alice", "alice-pw");
+        await h.SelectAndSyncAsync("b1");
+
+        await TestHost.Until(() => Task.FromResult(appState.IsInState(AppState.Normal)));
     }
 
     [Fact]

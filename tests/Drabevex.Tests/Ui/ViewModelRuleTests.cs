@@ -92,15 +92,16 @@ public class ViewModelRuleTests
     }
 
     [Theory]
-    [InlineData(LoginResultRestApi.INVALID_CREDENTIALS, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONGCREDENTIALS)]
-    [InlineData(LoginResultRestApi.VerificationCodeRequired, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONG2NDFACTOR)]
-    [InlineData(LoginResultRestApi.BLOCKED, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_TOOMANYATTEMPTS)]
-    [InlineData(LoginResultRestApi.PASSWORD_CHANGE_REQUIRED, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_PASSWORDCHANGEENFORCED)]
-    [InlineData(LoginResultRestApi.SECOND_FACTOR_SETUP_REQUIRED, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_TOTPSETUPREQUIRED)]
-    [InlineData(LoginResultRestApi.WrongUserId, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONGSSOUSER)]
-    [InlineData(LoginResultRestApi.Unexpected, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_LOGINFAILEDUNEXPECTED)]
-    [InlineData(LoginResultRestApi.NotSuccessful, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_UNKNOWNAPIERROR)]
-    public void EachLoginFailureShowsItsText(LoginResultRestApi result, TranslationKeysAsEnum expected)
+    [InlineData(LoginResultRestApi.INVALID_CREDENTIALS, LoginValidationType.UserPassword, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONGCREDENTIALS)]
+    [InlineData(LoginResultRestApi.INVALID_CREDENTIALS, LoginValidationType.PASSCODE, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONG2NDFACTOR)]
+    [InlineData(LoginResultRestApi.VerificationCodeRequired, LoginValidationType.TOTP, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONG2NDFACTOR)]
+    [InlineData(LoginResultRestApi.BLOCKED, LoginValidationType.UserPassword, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_TOOMANYATTEMPTS)]
+    [InlineData(LoginResultRestApi.PASSWORD_CHANGE_REQUIRED, LoginValidationType.UserPassword, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_PASSWORDCHANGEENFORCED)]
+    [InlineData(LoginResultRestApi.SECOND_FACTOR_SETUP_REQUIRED, LoginValidationType.UserPassword, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_TOTPSETUPREQUIRED)]
+    [InlineData(LoginResultRestApi.WrongUserId, LoginValidationType.UserPassword, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONGSSOUSER)]
+    [InlineData(LoginResultRestApi.Unexpected, LoginValidationType.LOGINCARD, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_LOGINFAILEDUNEXPECTED)]
+    [InlineData(LoginResultRestApi.NotSuccessful, LoginValidationType.UserPassword, TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_UNKNOWNAPIERROR)]
+    public void EachLoginFailureShowsItsText(LoginResultRestApi result, LoginValidationType step, TranslationKeysAsEnum expected)
     {
         UserLoginBasicAuth? sent = null;
         LoginAnswers(c =>
@@ -112,9 +113,9 @@ public class ViewModelRuleTests
         _vm.SecondFactor = "123456";
         Assert.True(_vm.IsBasicLoginInputCorrect());
 
-        _vm.ExecuteLoginAndInitialSync(LoginValidationType.PASSCODE);
+        _vm.ExecuteLoginAndInitialSync(step);
 
-        Assert.Equal(("123456", LoginValidationType.PASSCODE, "127.0.0.1:8443"), (sent!.VerificationCode, sent.SelectedVerificationType, sent.HostName));
+        Assert.Equal((step == LoginValidationType.UserPassword ? "" : "123456", step, "127.0.0.1:8443"), (sent!.VerificationCode, sent.SelectedVerificationType, sent.HostName));
         Assert.Equal(expected.GetL10NString(), _vm.LoginErrorMessage);
         Assert.True(_vm.HasLoginError);
     }

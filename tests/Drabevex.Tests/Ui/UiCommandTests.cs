@@ -1,0 +1,264 @@
+using System.Globalization;
+using System.Net;
+using Drabevex.Contracts.Enums;
+using Drabevex.Contracts.Models;
+using Drabevex.Contracts.Services;
+using Drabevex.L10N;
+using Drabevex.Tests.Support;
+using Drabevex.Ui.Contracts;
+using Drabevex.Ui.ViewModels;
+using Drabevex.Ui.Views;
+using Microsoft.Extensions.DependencyInjection;
+using NSubstitute;
+using NSubstitute.ExceptionExtensions;
+
+namespace Drabevex.Tests.Ui;
+
+/// <summary>
+/// Each UI command as the tray registers it (001 UiServiceRegistration on the CLI's full host),
+/// against the server stand-in; only the Windows boundary (windows, Explorer, dialogs, drive) is
+/// doubled. The commands run async-void, so the tests wait for what they cause.
+/// </summary>
+public class UiCommandTests
+{
+    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);
+
+    private static async Task<TestHost> Start(Action<IServiceCollection>? configure = null) => await new TestHost(configure: configure).StartAsync();
+
+    /// <summary>Runs the login command and answers with how it ended: "ok", "code" or the error.</summary>
+    private static async Task<string> Login(TestHost host, string user, string password, string code = "", LoginValidationType type = LoginValidationType.UserPassword)
+    {
+        var end = new TaskCompletionSource<string>();
+        host.Get<ILoginCommand>().Execute(new UserLoginBasicAuth(host.HostName)
+        {
+            UserName = user,
+            Password = password,
+            VerificationCode = code,
+            SelectedVerificationType = type,
+            OnVerificationCodeNeeded = (_, configured) => end.TrySetResult("code:" + string.Join(",", configured!.Order())),
+            OnLoginError = result => end.TrySetResult(result.ToString()),
+            OnLoginCompletedSuccessfully = () => end.TrySetResult("ok")
+        });
+        return await end.Task.WaitAsync(Wait);
+    }
+
+    private static async Task<UserModel> SignedInUser(TestHost host, string userId)
+    {
+        UserModel? user = null;
+        await TestHost.Until(async () => (user = (await host.Get<IDrabevexDbAccessService>().GetAllUsers()).FirstOrDefault(u => u.DrabevexHostKey.UserId == userId)) != null);
+        return user!;
+    }
+
+    [Fact]
+    public async Task LoginSignsInAndLogoutEndsTheSession()
+    {
+        await using var host = await Start();
+        Assert.Equal("INVALID_CREDENTIALS", await Login(host, "alice", "wrong"));
+        Assert.Equal("ok", await Login(host, "alice", "alice-pw"));
+        var user = await SignedInUser(host, "u1alice");
+        var auth = host.Get<IAuthenticationService>();
+        Assert.True(await auth.IsAuthenticated(user.DrabevexHostKey, default));
+
+        host.Get<ILogoutCommand>().Execute(user);
+
+        await TestHost.Until(async () => !await auth.IsAuthenticated(user.DrabevexHostKey, default));
+    }
+
+    [Fact]
+    public async Task SecondFactorCodeCanBeResentBySms()
+    {
+        await using var host = await Start();
+        Assert.Equal("code:TOTP,PASSCODE,LOGINCARD", await Login(host, "bob", "bob-pw"));
+        var first = host.SmsCode();
+
+        host.Get<IResendSmsCommand>().Execute(host.HostName);
+
+        await TestHost.Until(() => Task.FromResult(host.SmsCode() != first));
+        Assert.Equal("INVALID_CREDENTIALS", await Login(host, "bob", "bob-pw", first, LoginValidationType.PASSCODE));
+        Assert.Equal("ok", await Login(host, "bob", "bob-pw", host.SmsCode(), LoginValidationType.PASSCODE));
+    }
+
+    [Fact]
+    public async Task LoginWithSsoUsesTheBrowserCookies()
+    {
+        await using var host = await Start();
+        // The sign-in the login view's browser does on the SSO page.
+        var cookies = new CookieContainer();
+        using (var browser = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false }))
+        {
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["company"] = "acme", ["username"] = "carol", ["password"] = "carol-pw" });
+            Assert.Equal(HttpStatusCode.Redirect, (await browser.PostAsync($"https://{host.HostName}/sso/login", form)).StatusCode);
+        }
+
+        var end = new TaskCompletionSource<string>();
+        host.Get<ILoginWithSsoCommand>().Execute(new UserLoginSsoAuth(host.HostName)
+        {
+            SsoUrl = $"https://{host.HostName}/acme",
+            Cookies = cookies.GetAllCookies(),
+            UserIdForReLogin = null!,
+            OnLoginError = result => end.TrySetResult(result.ToString()),
+            OnLoginCompletedSuccessfully = () => end.TrySetResult("ok")
+        });
+
+        Assert.Equal("ok", await end.Task.WaitAsync(Wait));
+        Assert.Equal(host.HostName, (await SignedInUser(host, "u3carol")).DrabevexHostKey.HostName);
+    }
+
+    [Fact]
+    public async Task RemoveAccountAsksAndRemovesTheLocalDataOnConfirm()
+    {
+        await using var host = await Start();
+        Assert.Equal("ok", await Login(host, "alice", "alice-pw"));
+        var user = await SignedInUser(host, "u1alice");
+        var dialogs = host.Get<IUserInteractionService>();
+        dialogs.ShowDialog(default!, default, default, default, default, default, default).ReturnsForAnyArgs(ci =>
+        {
+            ci.ArgAt<(string, Action)?>(2)!.Value.Item2();
+            return DialogResult.Secondary;
+        });
+
+        host.Get<IRemoveAccountCommand>().Execute(user);
+
+        await TestHost.Until(async () => await host.Get<IDrabevexDbAccessService>().GetUser(user.DrabevexHostKey) == null);
+        await dialogs.Received(1).ShowDialog(TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_MESSAGE.GetL10NString()!,
+            Arg.Is<(string, Action)>(p => p.Item1 == TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_CANCELBUTTON.GetL10NString()),
+            Arg.Is<(string, Action)?>(s => s!.Value.Item1 == TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_CONFIRMBUTTON.GetL10NString()),
+            null, TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_TITLE.GetL10NString(), null, false);
+    }
+
+    [Fact]
+    public async Task MountDriveRegistersAndConnectsTheSyncRoot()
+    {
+        await using var host = await Start();
+        var syncRoot = host.Get<IStorageProviderSyncRootService>();
+
+        host.Get<IMountDriveCommand>().Execute(null);
+
+        await TestHost.Until(() => Task.FromResult(syncRoot.ReceivedCalls().Any(c => c.GetMethodInfo().Name == nameof(IStorageProviderSyncRootService.ConnectDrive))));
+        syncRoot.Received(1).RegisterDrive();
+    }
+
+    [Fact]
+    public async Task SaveSettingsStoresTheEnteredValues()
+    {
+        await using var host = await Start();
+        var settings = host.Get<IAppSettingsService>();
+        var vm = host.Get<AppSettingsViewModel>();
+        vm.AutoSyncIntervalInMinutes = 17;
+        vm.ProxyAddress = "proxy.local";
+        vm.ProxyPortValue = 3128;
+
+        vm.SaveCommand.Execute(vm);
+
+        Assert.Equal((17, "proxy.local", 3128), (settings.AutoSyncIntervalInMinutes, settings.WebProxySettings.ProxyAddress, settings.WebProxySettings.ProxyPort));
+        // Saved to the database: loading the settings again brings the values back.
+        await TestHost.Until(async () =>
+        {
+            settings.AutoSyncIntervalInMinutes = 1;
+            await host.Get<IAppSettingsPersistenceService>().LoadAppSettings();
+            return settings.AutoSyncIntervalInMinutes == 17;
+        });
+    }
+
+    [Fact]
+    public async Task ChangeThemeIsStoredAndAppliedToTheOpenWindows()
+    {
+        var window = Substitute.For<IAboutView>();
+        await using var host = await Start(services => services.AddTransient(_ => window));
+        host.Get<IShowAboutCommand>().Execute(null);
+        window.Received(1).Activate();
+
+        host.Get<IChangeUiThemeCommand>().Execute(UiThemeMode.Dark);
+
+        Assert.Equal(UiThemeMode.Dark, host.Get<IAppSettingsService>().UiThemeMode);
+        window.Received(1).SetTheme(UiThemeMode.Dark);
+    }
+
+    [Fact]
+    public async Task OpenFolderBelowSyncRootFallsBackToTheRoot()
+    {
+        await using var host = await Start();
+        var explorer = host.Get<IOpenWindowsExplorerService>();
+        var folder = host.InSyncRoot("Projects", "Contracts");
+        explorer.OpenFolderWithPath(host.InSyncRoot("Gone")).Throws(new FileNotFoundException());
+
+        host.Get<IOpenFolderBelowSyncRootCommand>().Execute("Projects/Contracts");
+        host.Get<IOpenFolderBelowSyncRootCommand>().Execute("Gone");
+
+        await explorer.Received(1).OpenFolderWithPath(folder);
+        await explorer.Received(1).OpenFolderWithPath(host.SyncRoot);
+    }
+
+    [Fact]
+    public async Task OpenLogFolderOpensTheLogFileFolder()
+    {
+        await using var host = await Start();
+
+        host.Get<IOpenLogFilesFolderCommand>().Execute(null);
+
+        await host.Get<IOpenWindowsExplorerService>().Received(1).OpenFolderWithPath(host.Get<IAppSettingsService>().LogFileFolder);
+    }
+
+    [Fact]
+    public async Task CsvReportListsTheSyncedItemsOfSignedInAccounts()
+    {
+        await using var host = await Start();
+        Assert.Equal("ok", await Login(host, "alice", "alice-pw"));
+        var user = await SignedInUser(host, "u1alice");
+        await TestHost.Until(async () => (await host.Get<IDrabevexDbAccessService>().GetAllBoxes()).Any());
+        await host.SelectAndSyncAsync("b1");
+        var reports = host.Get<IAppSettingsService>().ReportsFolder;
+        { var db = host.Get<IDrabevexDbAccessService>(); var files = await db.GetAllFilesByBox("b1", user.DrabevexHostKey); var (d, f) = await db.GetSubFolderAndFilesOfParentFolder("r1", user.DrabevexHostKey); var box = (await db.GetAllBoxes()).First(b => b.DrabevexId == "b1");
+          File.WriteAllText("/tmp/ui-dbg.txt", string.Join("\n", files.Select(x => $"{x.DrabevexId} {x.ParentId} {x.DrabevexHostKey}")) + "\n--" + d.Count() + " " + f.Count() + " root=" + box.RootFolderId + " " + string.Join(",", (await db.GetAllFoldersFoxBox("b1", user.DrabevexHostKey)).Select(x => x.DrabevexId + ":" + x.ParentId))); }
+
+        host.Get<IGenerateReportIdsToRealnameAsCsvCommand>().Execute(null);
+
+        await TestHost.Until(() => Task.FromResult(Directory.Exists(reports) && Directory.GetFiles(reports, "*.csv").Length == 1));
+        var key = $"{host.HostName},{user.DrabevexHostKey.UserId}";
+        var lines = await File.ReadAllLinesAsync(Directory.GetFiles(reports, "*.csv")[0]);
+        File.WriteAllLines("/tmp/ui-csv.txt", lines); Assert.Equal("Id,Name,ParentId,Type,Host,UserId", lines[0]);
+        Assert.Contains($"f2,offer.txt,d1,FILE,{key}", lines);
+        Assert.Contains($"d1,Contracts,r1,DIR,{key}", lines);
+        Assert.Contains($"b1,Projects,,BOX,{key}", lines);
+    }
+
+    [Fact]
+    public async Task DeleteBrowserDataEmptiesTheBrowserFolder()
+    {
+        await using var host = await Start();
+        var folder = host.Get<IAppSettingsService>().BrowserDataFolder;
+        Directory.CreateDirectory(Path.Join(folder, "Default"));
+        await File.WriteAllTextAsync(Path.Join(folder, "Default", "Cookies"), "session");
+
+        host.Get<IDeleteBrowserDataFolderCommand>().Execute(null);
+
+        Assert.Empty(Directory.EnumerateFileSystemEntries(folder));
+    }
+}
+
+[CollectionDefinition(nameof(UiCultureTests), DisableParallelization = true)]
+public class UiCultureCollection;
+
+/// <summary>Changes the process-wide UI language, so it runs alone.</summary>
+[Collection(nameof(UiCultureTests))]
+public class UiCultureTests
+{
+    [Fact]
+    public async Task ChangeLanguageSwitchesTheTexts()
+    {
+        var before = CultureInfo.CurrentUICulture;
+        await using var host = await new TestHost().StartAsync();
+        try
+        {
+            host.Get<IChangeUiLanguageCommand>().Execute(CultureInfoKey.DE);
+
+            Assert.Equal("de", CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+            Assert.Equal("Beenden", TranslationKeysAsEnum.SYSTRAYMENU_EXIT.GetL10NString());
+        }
+        finally
+        {
+            CultureInfo.CurrentUICulture = before;
+            LocalizationResourceManager.SetCulture(null!, false);
+        }
+    }
+}
