@@ -1,7 +1,6 @@
 using Drabevex.Contracts.Services;
 using Drabevex.Tray.DI;
 using Drabevex.Ui.Extensions;
-using Drabevex.Ui.Services;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.UI.Dispatching;
@@ -17,14 +16,12 @@ namespace Drabevex.Tray;
 public partial class App : Application
 {
     private readonly string? _silentSwitch;
-    private readonly string? _pathToOpen;
     private IHost? _host;
     private TrayIcon? _trayIcon;
 
-    public App(string? silentSwitch, string? pathToOpen)
+    public App(string? silentSwitch)
     {
         _silentSwitch = silentSwitch;
-        _pathToOpen = pathToOpen;
         UnhandledException += (_, _) => SingleInstance.Release(MutexReleaseReason.OnUnhandledXamlException);
     }
 
@@ -34,11 +31,9 @@ public partial class App : Application
         var dispatcherQueue = DispatcherQueue.GetForCurrentThread();
 
         using var splashScreenHost = HostFactory.CreateHost(HostConfigurationType.SplashScreen);
-        ShowSplashScreen(splashScreenHost.Services, _pathToOpen);
+        ShowSplashScreen(splashScreenHost.Services);
 
-        _host = HostFactory.CreateHostBuilder(HostConfigurationType.Full)
-            .ConfigureServices(services => services.AddSingleton<IDispatcherWrapper>(new DispatcherWrapper(dispatcherQueue)))
-            .Build();
+        _host = HostFactory.CreateHost(HostConfigurationType.Full);
         var services = _host.Services;
 
         // The colours and the text replacements must be in place before any window or text is made.
@@ -104,7 +99,7 @@ public partial class App : Application
     }
 
     // The windows are XAML pages; these are filled where the pages compile (App.Windows.cs).
-    partial void ShowSplashScreen(IServiceProvider services, string? pathToOpen);
+    partial void ShowSplashScreen(IServiceProvider services);
 
     partial void CloseSplashScreen();
 

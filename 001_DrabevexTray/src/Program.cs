@@ -36,7 +36,7 @@ public static class Program
         Application.Start(_ =>
         {
             SynchronizationContext.SetSynchronizationContext(new DispatcherQueueSynchronizationContext(DispatcherQueue.GetForCurrentThread()));
-            new App(silentSwitch, args.FirstOrDefault(a => !a.StartsWith('-')));
+            new App(silentSwitch);
         });
 
         SingleInstance.Release(MutexReleaseReason.NormalAppClose);

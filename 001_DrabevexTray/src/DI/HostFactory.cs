@@ -45,7 +45,6 @@ internal static partial class HostFactory
                     services.AddSingleton<IRemoveAccountService, Services.Delete.RemoveAccountService>();
                     services.AddSingleton<IRemoveUserDataService, Services.UserData.RemoveUserDataService>();
                     services.AddSingleton<IRemoveBoxDataService, Services.UserData.RemoveBoxDataService>();
-                    services.AddSingleton<IStandardWriteService, Services.System.StandardWriteService>();
                     services.AddUiServices();
                     // The log files go to the folder of the settings.
                     services.AddSingleton<ILogger>(sp => DrabevexLoggerFactory.SerilogLogger(sp.GetRequiredService<IAppSettingsService>().LogFileFolder));
@@ -60,6 +59,9 @@ internal static partial class HostFactory
 
     private static IServiceCollection AddSplashScreen(this IServiceCollection services)
     {
+        services.AddSingleton<IEnvironmentVariableService, Utilities.System.EnvironmentVariableService>();
+        services.AddSingleton<IAppSettingsService, Services.Settings.AppSettingsService>();
+        services.AddTransient<Ui.Contracts.ICallWindowsLauncherCommand, Ui.Commands.CallWindowsLauncherCommand>();
         services.AddTransient<Ui.ViewModels.SplashScreenViewModel>();
         AddSplashScreenView(services);
         return services;

@@ -5,17 +5,15 @@ using Drabevex.Ui.Services;
 using Drabevex.Ui.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Dispatching;
-#if HAS_XAML_PAGES
-using Drabevex.Ui.Views;
-#endif
 
 namespace Drabevex.Tray.DI;
 
 /// <summary>
 /// Every registration of the UI library (010): its services, commands, view models and views.
-/// The tray adds these to the CLI's full host.
+/// The tray adds these to the CLI's full host. The views are XAML pages, so they are registered
+/// in UiServiceRegistration.Windows.cs, which builds where the pages compile.
 /// </summary>
-public static class UiServiceRegistration
+public static partial class UiServiceRegistration
 {
     public static IServiceCollection AddUiServices(this IServiceCollection services)
     {
@@ -62,19 +60,9 @@ public static class UiServiceRegistration
         services.AddTransient<SplashScreenViewModel>();
         services.AddTransient<SyncOverviewViewModel>();
 
-#if HAS_XAML_PAGES
-        // Views: the navigation service resolves each window by the type it is asked for, and
-        // keeps one per type until it closes, so they are transient here.
-        services.AddTransient<IAboutView, AboutView>();
-        services.AddTransient<IAppActivitiesView, AppActivitiesView>();
-        services.AddTransient<IAppSettingsView, AppSettingsView>();
-        services.AddTransient<IDialogView, DialogView>();
-        services.AddTransient<ILoginView, LoginView>();
-        services.AddTransient<ISelectBoxesView, SelectBoxesView>();
-        services.AddTransient<ISyncOverviewView, SyncOverviewView>();
-        services.AddTransient<NewAppVersionAvailableView>();
-        services.AddTransient<SplashScreenView>();
-#endif
+        AddViews(services);
         return services;
     }
+
+    static partial void AddViews(IServiceCollection services);
 }

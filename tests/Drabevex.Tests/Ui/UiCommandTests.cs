@@ -208,15 +208,16 @@ public class UiCommandTests
         await TestHost.Until(async () => (await host.Get<IDrabevexDbAccessService>().GetAllBoxes()).Any());
         await host.SelectAndSyncAsync("b1");
         var reports = host.Get<IAppSettingsService>().ReportsFolder;
-        { var db = host.Get<IDrabevexDbAccessService>(); var files = await db.GetAllFilesByBox("b1", user.DrabevexHostKey); var (d, f) = await db.GetSubFolderAndFilesOfParentFolder("r1", user.DrabevexHostKey); var box = (await db.GetAllBoxes()).First(b => b.DrabevexId == "b1");
-          File.WriteAllText("/tmp/ui-dbg.txt", string.Join("\n", files.Select(x => $"{x.DrabevexId} {x.ParentId} {x.DrabevexHostKey}")) + "\n--" + d.Count() + " " + f.Count() + " root=" + box.RootFolderId + " " + string.Join(",", (await db.GetAllFoldersFoxBox("b1", user.DrabevexHostKey)).Select(x => x.DrabevexId + ":" + x.ParentId))); }
+        // The sync that the login started may still be running; the report needs its result.
+        await TestHost.Until(async () => !host.Get<ISyncService>().IsSyncRunning() && (await host.Get<IDrabevexDbAccessService>().GetAllFilesByBox("b1", user.DrabevexHostKey)).Count() == 2);
 
         host.Get<IGenerateReportIdsToRealnameAsCsvCommand>().Execute(null);
 
-        await TestHost.Until(() => Task.FromResult(Directory.Exists(reports) && Directory.GetFiles(reports, "*.csv").Length == 1));
+        string[] lines = [];
+        await TestHost.Until(async () => Directory.Exists(reports) && Directory.GetFiles(reports, "*.csv") is [var csv]
+                                         && (lines = await File.ReadAllLinesAsync(csv)).Any(l => l.Contains(",BOX,")));
         var key = $"{host.HostName},{user.DrabevexHostKey.UserId}";
-        var lines = await File.ReadAllLinesAsync(Directory.GetFiles(reports, "*.csv")[0]);
-        File.WriteAllLines("/tmp/ui-csv.txt", lines); Assert.Equal("Id,Name,ParentId,Type,Host,UserId", lines[0]);
+        Assert.Equal("Id,Name,ParentId,Type,Host,UserId", lines[0]);
         Assert.Contains($"f2,offer.txt,d1,FILE,{key}", lines);
         Assert.Contains($"d1,Contracts,r1,DIR,{key}", lines);
         Assert.Contains($"b1,Projects,,BOX,{key}", lines);
