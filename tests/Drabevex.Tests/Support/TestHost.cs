@@ -12,8 +12,8 @@ using NSubstitute;
 namespace Drabevex.Tests.Support;
 
 /// <summary>
-/// The program's own host: the CLI's full host (002 Program.CreateFullHost) with what the tray adds
-/// to it (001 HostFactory), against the server stand-in on a free loopback port and a SQLite file
+/// The program's own host: the tray's full host (001 HostFactory: the CLI's full host and what the
+/// tray adds to it), against the server stand-in on a free loopback port and a SQLite file
 /// below a temporary local-app-data folder. Only the Windows boundary is replaced: the 007 drive
 /// services and 010's WinUI services.
 /// </summary>
@@ -39,16 +39,10 @@ public sealed class TestHost : IAsyncDisposable
         var identity = Substitute.For<IWindowsIdentityService>();
         identity.GetUserSID().Returns("S-1-5-21-test");
 
-        Host = CLI.Program.CreateFullHost()
+        Host = HostFactory.CreateHostBuilder(HostConfigurationType.Full)
             .ConfigureLogging(logging => logging.ClearProviders())
             .ConfigureServices(services =>
             {
-                // What 001 HostFactory adds to the CLI's host for the tray.
-                services.AddSingleton<ISessionInitializationService, Drabevex.Services.Authentication.SessionInitializationService>();
-                services.AddSingleton<ILogoutService, Drabevex.Services.Authentication.LogoutService>();
-                services.AddSingleton<IRemoveAccountService, Drabevex.Services.Delete.RemoveAccountService>();
-                services.AddUiServices();
-
                 // The Windows boundary.
                 services.AddSingleton(environment);
                 services.AddSingleton(registry);
