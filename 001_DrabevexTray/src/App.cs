@@ -39,15 +39,16 @@ public partial class App : Application
         // The colours and the text replacements must be in place before any window or text is made.
         services.GetRequiredService<IBrandingService>().LoadBranding(Resources);
 
-        await services.GetRequiredService<IAppSettingsPersistenceService>().LoadAppSettings();
         var applicationService = services.GetRequiredService<IApplicationService>();
         applicationService.LogStartUpInformation(RequestedTheme.ToString());
+        // The preparation creates or migrates the database, which the settings are loaded from.
         if (!await applicationService.PrepareAppStart())
         {
             Exit();
             return;
         }
 
+        await services.GetRequiredService<IAppSettingsPersistenceService>().LoadAppSettings();
         await applicationService.InitializeBackgroundServices();
         CloseSplashScreen();
 

@@ -25,6 +25,8 @@ public class GlobalSwitches
         var result = parser.ParseArguments<GlobalSwitches>(args);
         globalSwitches = result.Value ?? new GlobalSwitches();
         errors = result.Errors ?? [];
-        return (result, CliUtilities.RemoveParsedArgs<GlobalSwitches>(args));
+        // A switch without its value (for example "-l" as the last argument) sets nothing; the
+        // arguments are then left as they are for the verb parser to report.
+        return (result, globalSwitches.Language is null ? args : CliUtilities.RemoveParsedArgs<GlobalSwitches>(args));
     }
 }

@@ -121,7 +121,8 @@ public sealed class TestHost : IAsyncDisposable
         Host.Dispose();
         await Server.DisposeAsync();
         Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-        Directory.Delete(AppData, true);
+        // The disposed host's websocket loop may still log its closed connection into the folder.
+        try { Directory.Delete(AppData, true); } catch (IOException) { }
     }
 }
 
