@@ -1,4 +1,5 @@
-using Drabevex.Contracts.Enums;
+// The event enums are the old tree's DRABEVEX.Services.Core.DTO.Json ones, with the server's codes.
+using DRABEVEX.Services.Core.DTO.Json;
 
 namespace Drabevex.Contracts.Models;
 

@@ -7,6 +7,7 @@ using Drabevex.Api.Services;
 using Drabevex.Contracts.Enums;
 using Drabevex.Contracts.Models;
 using Drabevex.Contracts.Services;
+using DRABEVEX.Services.Core.DTO.Json;
 using DrabevexServer;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
