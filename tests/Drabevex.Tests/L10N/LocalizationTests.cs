@@ -5,6 +5,8 @@ using Drabevex.L10N;
 
 namespace Drabevex.Tests.L10N;
 
+/// <summary>Extends the process-wide default replacements, so it runs apart from the texts other tests read.</summary>
+[Collection(nameof(Ui.UiCultureTests))]
 public class LocalizationTests
 {
     [Theory]

@@ -12,7 +12,8 @@ namespace Drabevex.Tests.Services;
 /// <summary>
 /// One test a job of the services (009), each through the program's own host against the server
 /// stand-in. Seed: alice sees b1 "Projects" (r1: d1 Contracts/{f2 offer.txt}, f1 readme.txt),
-/// b2 "Alice private" (f3 notes.txt) and b3; bob has an SMS second factor.
+/// b2 "Alice private" (f3 notes.txt) and b3. Login, logout, account removal and settings are
+/// tested through their UI commands (UiCommandTests).
 /// </summary>
 public class ServiceJobTests
 {
@@ -31,67 +32,6 @@ public class ServiceJobTests
     {
         var content = await h.ServerFolder(Alice(h), boxId, folderId);
         return content.Items.folders.Select(f => f.Name).Concat(content.Items.files.Select(f => f.Name));
-    }
-
-    [Theory]
-    [InlineData("alice-pw", LoginResultRestApi.Successful)]
-    [InlineData("wrong", LoginResultRestApi.INVALID_CREDENTIALS)]
-    public async Task Login_WithPassword_StoresTheSessionAndTheUser(string password, LoginResultRestApi expected)
-    {
-        await using var h = await new TestHost().StartAsync();
-
-        var result = await h.LoginAsync("alice", password);
-
-        Assert.Equal(expected, result.LoginResult);
-        var loggedIn = expected == LoginResultRestApi.Successful;
-        Assert.Equal(loggedIn, await h.Get<IAuthenticationService>().IsAuthenticated(Alice(h), default));
-        Assert.Equal(loggedIn ? "Alice" : null, (await h.Get<IDrabevexDbAccessService>().GetUser(Alice(h)))?.UserNickName);
-    }
-
-    [Fact]
-    public async Task Login_WithSmsCode_CompletesOnTheFirstStepsConnection()
-    {
-        await using var h = await new TestHost().StartAsync();
-        var auth = h.Get<IAuthenticationService>();
-
-        var first = await auth.Authenticate(h.HostName, "bob", "bob-pw", default);
-        var second = await auth.Authenticate2ndFactor(h.HostName, "bob", "bob-pw", first.PreferredVerificationCodeType, h.SmsCode(), default);
-
-        Assert.Equal(LoginResultRestApi.VerificationCodeRequired, first.LoginResult);
-        Assert.Equal(LoginValidationType.PASSCODE, first.PreferredVerificationCodeType);
-        Assert.Equal(LoginResultRestApi.Successful, second.LoginResult);
-        Assert.True(await auth.IsAuthenticated(new DrabevexHostKey { HostName = h.HostName, UserId = "u2bob" }, default));
-    }
-
-    [Fact]
-    public async Task Logout_EndsTheSessionOnServerAndClient()
-    {
-        await using var h = await new TestHost().StartAsync();
-        await h.LoginAsync("alice", "alice-pw");
-        var connection = h.Get<IServerAndUserConnectionService>().GetConnection(Alice(h))!;
-
-        await h.Get<ILogoutService>().Logout((await h.Get<IDrabevexDbAccessService>().GetUser(Alice(h)))!, default);
-
-        Assert.Empty(h.Get<IServerAndUserConnectionService>().GetConnections());
-        Assert.Null(await h.Get<IRestApiService>().GetConfiguration(connection, default));
-    }
-
-    [Fact]
-    public async Task RemoveAccount_DeletesBoxesFolderDataAndUser()
-    {
-        await using var h = await new TestHost().StartAsync();
-        await h.LoginAsync("alice", "alice-pw");
-        await h.SelectAndSyncAsync("b1");
-        Assert.True(Directory.Exists(h.InSyncRoot("Projects")));
-
-        await h.Get<IRemoveAccountService>().RemoveAllLocalDataForAccount(Alice(h));
-
-        var db = h.Get<IDrabevexDbAccessService>();
-        Assert.False(Directory.Exists(h.InSyncRoot("Projects")));
-        Assert.Empty(await db.GetAllBoxes());
-        Assert.Null(await db.GetUser(Alice(h)));
-        Assert.Null(await db.GetPlaceholderByRelativePath("Projects"));
-        Assert.Empty(h.Get<IServerAndUserConnectionService>().GetConnections());
     }
 
     [Fact]
@@ -167,6 +107,9 @@ public class ServiceJobTests
         await using var h = await new TestHost().StartAsync();
         await h.LoginAsync("alice", "alice-pw");
         await h.SelectAndSyncAsync("b1");
+        // The server's notices of these renames would start box syncs whose listings, taken between
+        // two renames, rewrite the stored paths (ServerNotification_SyncsItsBox covers the notices).
+        h.Get<IAutoSyncService>().UnregisterForWebSocketSync();
         var rename = h.Get<IHandleRenameService>();
         var handler = Substitute.For<IPlaceholderRenameHandler>();
 
@@ -217,33 +160,6 @@ public class ServiceJobTests
     }
 
     [Fact]
-    public async Task Settings_AreSavedAndLoadedAgain()
-    {
-        await using var h = await new TestHost().StartAsync();
-        var settings = h.Get<IAppSettingsService>();
-        var persistence = h.Get<IAppSettingsPersistenceService>();
-        Assert.Equal(5, settings.AutoSyncIntervalInMinutes);
-        settings.UiThemeMode = UiThemeMode.Dark;
-        settings.UiLanguage = CultureInfoKey.DE;
-        settings.AutoDeleteBrowserCache = false;
-        settings.AutoSyncIntervalInMinutes = 17;
-        settings.AutoDownloadKeepAlwaysFiles = false;
-        settings.WebProxySettings = new WebProxySettings { ProxyAddress = "127.0.0.1", ProxyPort = 3128 };
-        settings.BoxSelectionBehaviour = BoxSelectionBehaviour.NoneSelected;
-
-        await persistence.SaveAppSettings();
-        settings.UiThemeMode = UiThemeMode.Light;
-        settings.AutoSyncIntervalInMinutes = 1;
-        settings.WebProxySettings = null!;
-        await persistence.LoadAppSettings();
-
-        Assert.Equal((UiThemeMode.Dark, CultureInfoKey.DE, false, 17, false, BoxSelectionBehaviour.NoneSelected),
-            (settings.UiThemeMode, settings.UiLanguage, settings.AutoDeleteBrowserCache, settings.AutoSyncIntervalInMinutes,
-                settings.AutoDownloadKeepAlwaysFiles, settings.BoxSelectionBehaviour));
-        Assert.Equal(("127.0.0.1", 3128), (settings.WebProxySettings.ProxyAddress, settings.WebProxySettings.ProxyPort));
-    }
-
-    [Fact]
     public async Task CsvReport_MapsIdsToRealNames()
     {
         await using var h = await new TestHost().StartAsync();
@@ -257,6 +173,7 @@ public class ServiceJobTests
         var lines = await File.ReadAllLinesAsync(Directory.GetFiles(reports, "*-items.csv").Single());
         Assert.Equal("Id,Name,ParentId,Type,Host,UserId", lines[0]);
         Assert.Contains($"f2,offer.txt,d1,FILE,{h.HostName},u1alice", lines);
+        Assert.Contains($"d1,Contracts,r1,DIR,{h.HostName},u1alice", lines);
         Assert.Contains($"b1,Projects,,BOX,{h.HostName},u1alice", lines);
     }
 }

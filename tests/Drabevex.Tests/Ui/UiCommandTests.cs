@@ -35,7 +35,7 @@ public class UiCommandTests
             Password = password,
             VerificationCode = code,
             SelectedVerificationType = type,
-            OnVerificationCodeNeeded = (_, configured) => end.TrySetResult("code:" + string.Join(",", configured!.Order())),
+            OnVerificationCodeNeeded = (preferred, configured) => end.TrySetResult($"code:{preferred}:" + string.Join(",", configured!.Order())),
             OnLoginError = result => end.TrySetResult(result.ToString()),
             OnLoginCompletedSuccessfully = () => end.TrySetResult("ok")
         });
@@ -54,21 +54,27 @@ public class UiCommandTests
     {
         await using var host = await Start();
         Assert.Equal("INVALID_CREDENTIALS", await Login(host, "alice", "wrong"));
+        Assert.Empty(await host.Get<IDrabevexDbAccessService>().GetAllUsers());
         Assert.Equal("ok", await Login(host, "alice", "alice-pw"));
         var user = await SignedInUser(host, "u1alice");
+        Assert.Equal("Alice", user.UserNickName);
         var auth = host.Get<IAuthenticationService>();
         Assert.True(await auth.IsAuthenticated(user.DrabevexHostKey, default));
+        var connections = host.Get<IServerAndUserConnectionService>();
+        var connection = connections.GetConnection(user.DrabevexHostKey)!;
 
         host.Get<ILogoutCommand>().Execute(user);
 
-        await TestHost.Until(async () => !await auth.IsAuthenticated(user.DrabevexHostKey, default));
+        // Ended on the server too: the old session no longer gets the configuration.
+        await TestHost.Until(async () => await host.Get<IRestApiService>().GetConfiguration(connection, default) == null);
+        Assert.Empty(connections.GetConnections());
     }
 
     [Fact]
     public async Task SecondFactorCodeCanBeResentBySms()
     {
         await using var host = await Start();
-        Assert.Equal("code:TOTP,PASSCODE,LOGINCARD", await Login(host, "bob", "bob-pw"));
+        Assert.Equal("code:PASSCODE:TOTP,PASSCODE,LOGINCARD", await Login(host, "bob", "bob-pw"));
         var first = host.SmsCode();
 
         host.Get<IResendSmsCommand>().Execute(host.HostName);
@@ -76,6 +82,8 @@ public class UiCommandTests
         await TestHost.Until(() => Task.FromResult(host.SmsCode() != first));
         Assert.Equal("INVALID_CREDENTIALS", await Login(host, "bob", "bob-pw", first, LoginValidationType.PASSCODE));
         Assert.Equal("ok", await Login(host, "bob", "bob-pw", host.SmsCode(), LoginValidationType.PASSCODE));
+        // Completed on the first step's connection.
+        Assert.True(await host.Get<IAuthenticationService>().IsAuthenticated(new DrabevexHostKey { HostName = host.HostName, UserId = "u2bob" }, default));
     }
 
     [Fact]
@@ -108,8 +116,11 @@ public class UiCommandTests
     public async Task RemoveAccountAsksAndRemovesTheLocalDataOnConfirm()
     {
         await using var host = await Start();
-        Assert.Equal("ok", await Login(host, "alice", "alice-pw"));
-        var user = await SignedInUser(host, "u1alice");
+        await host.LoginAsync("alice", "alice-pw");
+        await host.SelectAndSyncAsync("b1");
+        Assert.True(Directory.Exists(host.InSyncRoot("Projects")));
+        var db = host.Get<IDrabevexDbAccessService>();
+        var user = (await db.GetAllUsers()).Single();
         var dialogs = host.Get<IUserInteractionService>();
         dialogs.ShowDialog(default!, default, default, default, default, default, default).ReturnsForAnyArgs(ci =>
         {
@@ -119,11 +130,15 @@ public class UiCommandTests
 
         host.Get<IRemoveAccountCommand>().Execute(user);
 
-        await TestHost.Until(async () => await host.Get<IDrabevexDbAccessService>().GetUser(user.DrabevexHostKey) == null);
+        await TestHost.Until(async () => await db.GetUser(user.DrabevexHostKey) == null);
         await dialogs.Received(1).ShowDialog(TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_MESSAGE.GetL10NString()!,
             Arg.Is<(string, Action)>(p => p.Item1 == TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_CANCELBUTTON.GetL10NString()),
             Arg.Is<(string, Action)?>(s => s!.Value.Item1 == TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_CONFIRMBUTTON.GetL10NString()),
             null, TranslationKeysAsEnum.REMOVEACCOUNT_AREYOUSURE_TITLE.GetL10NString(), null, false);
+        Assert.False(Directory.Exists(host.InSyncRoot("Projects")));
+        Assert.Empty(await db.GetAllBoxes());
+        Assert.Null(await db.GetPlaceholderByRelativePath("Projects"));
+        Assert.Empty(host.Get<IServerAndUserConnectionService>().GetConnections());
     }
 
     [Fact]
@@ -143,20 +158,30 @@ public class UiCommandTests
     {
         await using var host = await Start();
         var settings = host.Get<IAppSettingsService>();
+        Assert.Equal(5, settings.AutoSyncIntervalInMinutes);
+        // The language the view shows as chosen (choosing one switches the process-wide language).
+        settings.UiLanguage = CultureInfoKey.DE;
         var vm = host.Get<AppSettingsViewModel>();
+        vm.SelectedTheme = vm.Themes.Single(t => t.Mode == UiThemeMode.Dark);
+        vm.AutoDeleteBrowserCache = false;
         vm.AutoSyncIntervalInMinutes = 17;
+        vm.AutoDownloadKeepAlwaysFiles = false;
+        vm.CurrentBoxSelectionBehaviourValue = BoxSelectionBehaviour.NoneSelected;
         vm.ProxyAddress = "proxy.local";
         vm.ProxyPortValue = 3128;
 
         vm.SaveCommand.Execute(vm);
 
-        Assert.Equal((17, "proxy.local", 3128), (settings.AutoSyncIntervalInMinutes, settings.WebProxySettings.ProxyAddress, settings.WebProxySettings.ProxyPort));
+        var saved = (UiThemeMode.Dark, CultureInfoKey.DE, false, 17, false, BoxSelectionBehaviour.NoneSelected, "proxy.local", (int?)3128);
+        var current = () => (settings.UiThemeMode, settings.UiLanguage, settings.AutoDeleteBrowserCache, settings.AutoSyncIntervalInMinutes,
+            settings.AutoDownloadKeepAlwaysFiles, settings.BoxSelectionBehaviour, settings.WebProxySettings?.ProxyAddress, settings.WebProxySettings?.ProxyPort);
+        Assert.Equal(saved, current());
         // Saved to the database: loading the settings again brings the values back.
         await TestHost.Until(async () =>
         {
-            settings.AutoSyncIntervalInMinutes = 1;
+            (settings.UiThemeMode, settings.AutoSyncIntervalInMinutes, settings.WebProxySettings) = (UiThemeMode.Light, 1, null!);
             await host.Get<IAppSettingsPersistenceService>().LoadAppSettings();
-            return settings.AutoSyncIntervalInMinutes == 17;
+            return current() == saved;
         });
     }
 
@@ -197,30 +222,6 @@ public class UiCommandTests
         host.Get<IOpenLogFilesFolderCommand>().Execute(null);
 
         await host.Get<IOpenWindowsExplorerService>().Received(1).OpenFolderWithPath(host.Get<IAppSettingsService>().LogFileFolder);
-    }
-
-    [Fact]
-    public async Task CsvReportListsTheSyncedItemsOfSignedInAccounts()
-    {
-        await using var host = await Start();
-        Assert.Equal("ok", await Login(host, "alice", "alice-pw"));
-        var user = await SignedInUser(host, "u1alice");
-        await TestHost.Until(async () => (await host.Get<IDrabevexDbAccessService>().GetAllBoxes()).Any());
-        await host.SelectAndSyncAsync("b1");
-        var reports = host.Get<IAppSettingsService>().ReportsFolder;
-        // The sync that the login started may still be running; the report needs its result.
-        await TestHost.Until(async () => !host.Get<ISyncService>().IsSyncRunning() && (await host.Get<IDrabevexDbAccessService>().GetAllFilesByBox("b1", user.DrabevexHostKey)).Count() == 2);
-
-        host.Get<IGenerateReportIdsToRealnameAsCsvCommand>().Execute(null);
-
-        string[] lines = [];
-        await TestHost.Until(async () => Directory.Exists(reports) && Directory.GetFiles(reports, "*.csv") is [var csv]
-                                         && (lines = await File.ReadAllLinesAsync(csv)).Any(l => l.Contains(",BOX,")));
-        var key = $"{host.HostName},{user.DrabevexHostKey.UserId}";
-        Assert.Equal("Id,Name,ParentId,Type,Host,UserId", lines[0]);
-        Assert.Contains($"f2,offer.txt,d1,FILE,{key}", lines);
-        Assert.Contains($"d1,Contracts,r1,DIR,{key}", lines);
-        Assert.Contains($"b1,Projects,,BOX,{key}", lines);
     }
 
     [Fact]

@@ -17,14 +17,22 @@ namespace Drabevex.Tests.Updater;
 /// </summary>
 public class AppUpdateServiceTests
 {
-    [Fact]
-    public async Task GetDownloadInfo_NewerVersionPublished_ReturnsItsFileInfo()
+    [Theory]
+    [InlineData("1.2.3.4", true, true)]
+    [InlineData("2.1.0.0", true, false)]
+    [InlineData("1.0.0.0", false, false)]
+    public async Task GetDownloadInfo_ReturnsTheFileInfoOnlyOfANewerPublishedVersion(string appVersion, bool serverRuns, bool newer)
     {
         var port = FreePort();
-        using var server = UpdateServerHost.Start(port);
+        using var server = serverRuns ? UpdateServerHost.Start(port) : null;
 
-        var info = await GetDownloadInfo(new Version(1, 2, 3, 4), port);
+        var info = await GetDownloadInfo(Version.Parse(appVersion), port);
 
+        if (!newer)
+        {
+            Assert.Null(info);
+            return;
+        }
         Assert.NotNull(info);
         Assert.Equal(new Version(1, 2, 3, 4), info.VersionApplication);
         Assert.Equal(new Version(2, 1, 0, 0), info.VersionUpdate);
@@ -32,21 +40,6 @@ public class AppUpdateServiceTests
         Assert.Equal("https://downloads.updates.example/drabevex/drabevex-setup-2.1.0.0.msi", info.DownloadUrl);
         Assert.Equal(53477376, info.FileSize);
         Assert.Equal(new DateTime(2026, 11, 20, 10, 0, 0, DateTimeKind.Utc), info.Timestamp.ToUniversalTime());
-    }
-
-    [Fact]
-    public async Task GetDownloadInfo_NoNewerVersion_ReturnsNull()
-    {
-        var port = FreePort();
-        using var server = UpdateServerHost.Start(port);
-
-        Assert.Null(await GetDownloadInfo(new Version(2, 1, 0, 0), port));
-    }
-
-    [Fact]
-    public async Task GetDownloadInfo_ServerUnreachable_ReturnsNull()
-    {
-        Assert.Null(await GetDownloadInfo(new Version(1, 0, 0, 0), FreePort()));
     }
 
     private static Task<AppUpdateInfo> GetDownloadInfo(Version appVersion, int port)
