@@ -22,12 +22,6 @@ namespace Drabevex.L10N
         [Description("AboutView_GitHash")]
         ABOUTVIEW_GITHASH,
 
-        [Description("AboutView_GiveFeedback_ButtonName")]
-        AboutView_GiveFeedback_ButtonName,
-
-        [Description("AboutView_LearningPlatform_ButtonName")]
-        AboutView_LearningPlatform_ButtonName,
-
         [Description("AboutView_Learning_ButtonName")]
         ABOUTVIEW_LEARNING_BUTTONNAME,
 
@@ -106,9 +100,6 @@ namespace Drabevex.L10N
         [Description("AppState_UploadOrDownloadInProgress")]
         APPSTATE_UPLOADORDOWNLOADINPROGRESS,
 
-        [Description("App_Update_Available_Window_Title")]
-        App_Update_Available_Window_Title,
-
         [Description("BoxSelection_BoxList_Filter")]
         BOXSELECTION_BOXLIST_FILTER,
 
@@ -182,9 +173,6 @@ namespace Drabevex.L10N
         [Description("CLI_VersionOptionDescription")]
         CLI_VERSIONOPTIONDESCRIPTION,
 
-        [Description("Cancel")]
-        Cancel,
-
         [Description("CancelDownloads_ConfirmationDialog_Message")]
         CANCELDOWNLOADS_CONFIRMATIONDIALOG_MESSAGE,
 
@@ -253,9 +241,6 @@ namespace Drabevex.L10N
 
         [Description("DUMMY_TextWith_Tab_Placeholder")]
         DUMMY_TEXTWITH_TAB_PLACEHOLDER,
-
-        [Description("Drabevex_Ui_Common_Dialog_DangerZone_Message_Delete")]
-        Drabevex_Ui_Common_Dialog_DangerZone_Message_Delete,
 
         [Description("ErrorMessage_DatabaseError_Content")]
         ERRORMESSAGE_DATABASEERROR_CONTENT,
@@ -416,9 +401,6 @@ namespace Drabevex.L10N
         [Description("LoginView_UserName_PlaceholderText")]
         LOGINVIEW_USERNAME_PLACEHOLDERTEXT,
 
-        [Description("MainWindow__AppStatus__SignedOutMessage")]
-        MainWindow__AppStatus__SignedOutMessage,
-
         [Description("NewAppVersionAvailableView_Button_Ok")]
         NEWAPPVERSIONAVAILABLEVIEW_BUTTON_OK,
 
@@ -436,12 +418,6 @@ namespace Drabevex.L10N
 
         [Description("NewAppVersionAvailableView_VersionOnline")]
         NEWAPPVERSIONAVAILABLEVIEW_VERSIONONLINE,
-
-        [Description("No")]
-        No,
-
-        [Description("RESEND_SMS")]
-        RESEND_SMS,
 
         [Description("RemoveAccount_AreYouSure_CancelButton")]
         REMOVEACCOUNT_AREYOUSURE_CANCELBUTTON,
@@ -475,9 +451,6 @@ namespace Drabevex.L10N
 
         [Description("RemoveLocalBoxes_LocalChangesInfoDialog_Title")]
         REMOVELOCALBOXES_LOCALCHANGESINFODIALOG_TITLE,
-
-        [Description("SIGN_IN")]
-        SIGN_IN,
 
         [Description("SYNC_ERROR_AUTHENTICATION")]
         SYNC_ERROR_AUTHENTICATION,
@@ -517,9 +490,6 @@ namespace Drabevex.L10N
 
         [Description("SelectBoxesView_StartSyncButton")]
         SELECTBOXESVIEW_STARTSYNCBUTTON,
-
-        [Description("Services_DrabevexStatusExtension_BoxStateCalculator_CurrentlyNotSyncingTitle")]
-        Services_DrabevexStatusExtension_BoxStateCalculator_CurrentlyNotSyncingTitle,
 
         [Description("SettingsView_BoxSelectionBehaviour_AlwaysAdd")]
         SETTINGSVIEW_BOXSELECTIONBEHAVIOUR_ALWAYSADD,
@@ -853,12 +823,6 @@ namespace Drabevex.L10N
         [Description("WindowTitle_Settings")]
         WINDOWTITLE_SETTINGS,
 
-        [Description("WouldYouLikeRemoveAccountFromDesktop")]
-        WouldYouLikeRemoveAccountFromDesktop,
-
-        [Description("Yes")]
-        Yes,
-
         [Description("title_apiBox")]
         title_apiBox,
 
@@ -877,7 +841,5 @@ namespace Drabevex.L10N
         [Description("title_tempBox")]
         title_tempBox,
 
-        [Description("w_title_sync")]
-        w_title_sync,
     }
 }

@@ -1,7 +1,0 @@
-namespace Drabevex.Tests;
-
-public class SmokeTests
-{
-    [Fact]
-    public void Runs() => Assert.True(OperatingSystem.IsLinux() || OperatingSystem.IsWindows());
-}
