@@ -1,64 +1,45 @@
-using Drabevex.Branding;
 using Drabevex.Contracts.Enums;
 using Drabevex.Contracts.Models;
 using Drabevex.Contracts.Services;
 using Drabevex.Database.Context;
-using Drabevex.Database.Services;
-using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Drabevex.Tests.Support;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Logging.Abstractions;
-using NSubstitute;
 
 namespace Drabevex.Tests.Database;
 
 /// <summary>
-/// The access service on a real SQLite file below a temporary "local app data" folder.
+/// The access service as the program's host builds it, on a real SQLite file below a temporary
+/// "local app data" folder.
 /// </summary>
-public sealed class DbAccessServiceTests : IDisposable
+public sealed class DbAccessServiceTests : IAsyncLifetime
 {
     private static readonly DrabevexHostKey Host = new() { HostName = "127.0.0.1:5001", UserId = "u1" };
     private static readonly DrabevexHostKey OtherHost = new() { HostName = "127.0.0.1:5001", UserId = "u2" };
 
-    private readonly string _appData = Path.Combine(Path.GetTempPath(), "drabevex-db-" + Guid.NewGuid().ToString("N"));
-    private readonly ServiceProvider _provider;
+    private readonly TestHost _host = new();
     private readonly IDrabevexDbAccessService _db;
+    private string AppData => _host.AppData;
 
     public DbAccessServiceTests()
     {
-        var environment = Substitute.For<IEnvironmentVariableService>();
-        environment.GetFolderPath(Arg.Any<Environment.SpecialFolder>()).Returns(_appData);
-
-        // The database lines of the CLI's full host (002 Program.CreateFullHost).
-        var services = new ServiceCollection();
-        services.AddSingleton<ILogger>(NullLogger.Instance);
-        services.AddSingleton<IBrandingService, BrandingService>();
-        services.AddSingleton(environment);
-        services.AddSingleton<IDrabevexDbAccessService, DrabevexDbAccessService>();
-        services.AddSingleton<IDbContextConfigurationService, DbContextConfigurationService>();
-        services.AddDbContext<DbContextDrabevex>();
-        _provider = services.BuildServiceProvider();
-        _db = _provider.GetRequiredService<IDrabevexDbAccessService>();
+        _db = _host.Get<IDrabevexDbAccessService>();
     }
 
-    public void Dispose()
-    {
-        _provider.Dispose();
-        SqliteConnection.ClearAllPools();
-        Directory.Delete(_appData, recursive: true);
-    }
+    public Task InitializeAsync() => Task.CompletedTask;
+
+    public Task DisposeAsync() => _host.DisposeAsync().AsTask();
 
     [Fact]
     public async Task EnsureDbExistsAndIsMigratedToLatest_CreatesFolderFileAndTables_AndRunsAgainOnMigratedFile()
     {
         Assert.True(_db.EnsureDbExistsAndIsMigratedToLatest());
-        Assert.True(File.Exists(Path.Join(_appData, "drabevex Sync", "db", "DrabevexData.db")));
+        Assert.True(File.Exists(Path.Join(AppData, "drabevex Sync", "db", "DrabevexData.db")));
         await _db.InsertOrUpdateBox(Box("b1", "Box1"));
 
         Assert.True(_db.EnsureDbExistsAndIsMigratedToLatest());
 
-        using var scope = _provider.CreateScope();
+        using var scope = _host.Host.Services.CreateScope();
         var context = scope.ServiceProvider.GetRequiredService<DbContextDrabevex>();
         Assert.False(context.Database.HasPendingModelChanges());
         Assert.Empty(context.Database.GetPendingMigrations());
@@ -77,7 +58,7 @@ public sealed class DbAccessServiceTests : IDisposable
         box.SelectedForSync = false;
         await _db.InsertOrUpdateBox(box);
 
-        using (var scope = _provider.CreateScope())
+        using (var scope = _host.Host.Services.CreateScope())
             scope.ServiceProvider.GetRequiredService<DbContextDrabevex>()
                 .DoPostMigrationWork(["20250716121348_AddOriginalNameToBox", "20251229125754_AddSelectedForSync"]);
 
