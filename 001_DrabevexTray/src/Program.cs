@@ -1,4 +1,6 @@
 using Drabevex.Tray.DI;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
 
@@ -20,6 +22,7 @@ public static class Program
         if (!SingleInstance.TryAcquire())
         {
             using var minimalHost = HostFactory.CreateHost(HostConfigurationType.Minimal);
+            minimalHost.Services.GetRequiredService<ILogger>().LogInformation("Another instance is running; it is asked to {Switch}", silentSwitch ?? SingleInstance.SHOW_WINDOW);
             SingleInstance.SignalRunningInstance(silentSwitch ?? SingleInstance.SHOW_WINDOW);
             return 0;
         }
