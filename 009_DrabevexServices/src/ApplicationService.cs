@@ -194,7 +194,7 @@ public class ApplicationService : IApplicationService
 
 
     /// <summary>
-    /// Also corrects the stored UI language. An unsupported value is reset to Default, so this call
+    /// Also corrects the stored UI language. An unsupported value is reset to FollowSystem, so this call
     /// writes to the settings and not only to the log.
     /// </summary>
     public void LogStartUpInformation(string nameAppRequestedTheme)

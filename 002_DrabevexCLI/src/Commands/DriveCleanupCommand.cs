@@ -63,7 +63,6 @@ public class DriveCleanupCommand : CliCommandBase<DriveCleanupCommand>
 
         await _syncErrorStateService!.ClearAllSyncErrorStates();
         await _drabevexDbAccessService.DeleteAllPlaceholders();
-        await _drabevexDbAccessService.DeleteAllItemSyncStates();
         _mountDriveService!.UnmountDrive();
     }
 }

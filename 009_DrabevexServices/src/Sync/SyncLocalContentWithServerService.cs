@@ -147,7 +147,7 @@ public class SyncLocalContentWithServerService : ISyncLocalContentWithServerServ
     }
 
     /// <summary>
-    /// The changed flag is reset only on NOSERRORS. Any other result leaves the file marked as
+    /// The changed flag is reset only on SyncErrorState.Nothing. Any other result leaves the file marked as
     /// changed and puts it into that error state.
     /// </summary>
     private async Task<bool> UpdateExistingFileOnServer(BoxModel box, string identifier, string localFilePath, CancellationToken ct)

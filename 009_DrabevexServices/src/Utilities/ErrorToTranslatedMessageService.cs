@@ -40,7 +40,7 @@ public class ErrorToTranslatedMessageService : IErrorToTranslatedMessageService
   }
 
   /// <summary>
-  /// SUCCESS gives an empty string; any unlisted state maps to the generic unknown sync error.
+  /// SyncErrorState.Nothing gives an empty string; any unlisted state maps to the generic unknown sync error.
   /// </summary>
   public string Convert(SyncErrorState value, CultureInfoKey? language = null)
   {

@@ -17,15 +17,10 @@ public partial class NewAppVersionAvailableViewModel : INotifyPropertyChanged
     public NewAppVersionAvailableViewModel(IAppUpdateService appUpdateService, IDispatcherWrapper? dispatcherWrapper)
     {
         _dispatcherWrapper = dispatcherWrapper;
-        Loaded = LoadAsync(appUpdateService);
+        _ = LoadAsync(appUpdateService);
     }
 
     public event PropertyChangedEventHandler? PropertyChanged;
-
-    /// <summary>
-    /// Completes once the update information is shown (or none was available).
-    /// </summary>
-    public Task Loaded { get; }
 
     public string VersionApplication { get; private set; } = string.Empty;
     public string VersionUpdate { get; private set; } = string.Empty;
