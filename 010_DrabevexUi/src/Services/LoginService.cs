@@ -69,7 +69,7 @@ public class LoginService : ILoginService
         catch (Exception ex)
         {
             var userInfoDisplay = user == null ? "null" :
-                $"{user.DrabevexHostKey.UserId}_{user.DrabevexHostKey.HostName}";
+                $"{user.DrabevexHostKey.HostName}_{user.DrabevexHostKey.UserId}";
             _logger.LogExceptionWithScope(ex, $"Error during showing login view for user {userInfoDisplay}");
             return false;
         }
