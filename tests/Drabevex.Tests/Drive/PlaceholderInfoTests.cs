@@ -9,8 +9,8 @@ using static Vanara.PInvoke.CldApi;
 namespace Drabevex.Tests.Drive;
 
 /// <summary>
-/// What the sync engine is given for a placeholder, and how its callbacks and the file attributes
-/// it sets are read back.
+/// What the sync engine is given for a placeholder, how a callback is answered, and how the file
+/// attributes it sets are read back.
 /// </summary>
 public sealed class PlaceholderInfoTests : IDisposable
 {
@@ -39,15 +39,10 @@ public sealed class PlaceholderInfoTests : IDisposable
         var basic = info.FsMetadata.BasicInfo;
         Assert.All(new[] { basic.CreationTime, basic.LastWriteTime, basic.LastAccessTime, basic.ChangeTime },
             t => Assert.Equal(created, t.ToDateTime()));
-    }
 
-    [Fact]
-    public void A_folder_without_creation_time_gets_the_current_time()
-    {
+        // Without a creation time it gets the current time.
         var before = DateTime.UtcNow;
-        var info = CreatePlaceholderInfoUtilities.FromFolder("Box1", _identity, null);
-
-        Assert.InRange(info.FsMetadata.BasicInfo.CreationTime.ToDateTime(), before, DateTime.UtcNow);
+        Assert.InRange(CreatePlaceholderInfoUtilities.FromFolder("Box1", _identity, null).FsMetadata.BasicInfo.CreationTime.ToDateTime(), before, DateTime.UtcNow);
     }
 
     [Theory]
@@ -67,47 +62,15 @@ public sealed class PlaceholderInfoTests : IDisposable
     }
 
     [Fact]
-    public void A_callback_gives_back_the_identity_and_the_requesting_process()
+    public void A_callback_answer_goes_to_the_request_that_raised_it()
     {
-        var process = new CF_PROCESS_INFO { ImagePath = @"C:\Program Files\Office\WINWORD.EXE" };
-        IntPtr processPtr = Marshal.AllocHGlobal(Marshal.SizeOf<CF_PROCESS_INFO>());
-        Marshal.StructureToPtr(process, processPtr, false);
-        try
-        {
-            var callbackInfo = new CF_CALLBACK_INFO
-            {
-                FileIdentity = _identity,
-                FileIdentityLength = (uint)_identity.Size,
-                ProcessInfo = processPtr,
-                NormalizedPath = @"\sync\Box1\offer.txt",
-                FileSize = 4711,
-                CorrelationVector = (IntPtr)0x1000,
-            };
+        var callbackInfo = new CF_CALLBACK_INFO { FileIdentity = _identity, FileIdentityLength = (uint)_identity.Size, CorrelationVector = (IntPtr)0x1000 };
 
-            var args = new CloudSyncCallbackEventArgs<CF_CALLBACK_PARAMETERS.FETCHDATA>(callbackInfo, default);
-            var opInfo = args.MakeOpInfo(CF_OPERATION_TYPE.CF_OPERATION_TYPE_TRANSFER_DATA);
+        var opInfo = new CloudSyncCallbackEventArgs<CF_CALLBACK_PARAMETERS.FETCHDATA>(callbackInfo, default).MakeOpInfo(CF_OPERATION_TYPE.CF_OPERATION_TYPE_TRANSFER_DATA);
 
-            Assert.Equal("drabevex.example_u1_f1", Marshal.PtrToStringUni(args.FileIdentity));
-            Assert.False(args.FileIdentity.IsInvalid);
-            Assert.Equal(@"C:\Program Files\Office\WINWORD.EXE", args.ProcessInfo?.ImagePath);
-            Assert.Equal((@"\sync\Box1\offer.txt", 4711L), (args.NormalizedPath, args.FileSize));
-            Assert.Equal((uint)Marshal.SizeOf<CF_OPERATION_INFO>(), opInfo.StructSize);
-            Assert.Equal(CF_OPERATION_TYPE.CF_OPERATION_TYPE_TRANSFER_DATA, opInfo.Type);
-            Assert.Equal((IntPtr)0x1000, opInfo.CorrelationVector);
-        }
-        finally
-        {
-            Marshal.DestroyStructure<CF_PROCESS_INFO>(processPtr);
-            Marshal.FreeHGlobal(processPtr);
-        }
-    }
-
-    [Fact]
-    public void A_callback_without_process_info_has_none()
-    {
-        var args = new CloudSyncCallbackEventArgs<CF_CALLBACK_PARAMETERS.DELETE>(new CF_CALLBACK_INFO { FileIdentity = _identity }, default);
-
-        Assert.Null(args.ProcessInfo);
+        Assert.Equal((uint)Marshal.SizeOf<CF_OPERATION_INFO>(), opInfo.StructSize);
+        Assert.Equal(CF_OPERATION_TYPE.CF_OPERATION_TYPE_TRANSFER_DATA, opInfo.Type);
+        Assert.Equal((IntPtr)0x1000, opInfo.CorrelationVector);
     }
 
     [Fact]

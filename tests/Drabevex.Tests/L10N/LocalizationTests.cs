@@ -10,24 +10,17 @@ namespace Drabevex.Tests.L10N;
 public class LocalizationTests
 {
     [Theory]
-    [InlineData(CultureInfoKey.DE, "de", "Beenden")]
-    [InlineData(CultureInfoKey.EN, "en", "Exit")]
-    [InlineData(CultureInfoKey.FR, "fr", "Quitter")]
-    [InlineData(CultureInfoKey.IT, "it", "Esci")]
-    public void EachOfferedCultureHasItsText(CultureInfoKey key, string language, string expected)
-    {
-        Assert.Contains(LocalizationResourceManager.GetAvailableCultures(), ci => ci.Name == language);
+    [InlineData(CultureInfoKey.DE, "Beenden")]
+    [InlineData(CultureInfoKey.EN, "Exit")]
+    [InlineData(CultureInfoKey.FR, "Quitter")]
+    [InlineData(CultureInfoKey.IT, "Esci")]
+    public void EachOfferedCultureHasItsText(CultureInfoKey key, string expected) =>
         Assert.Equal(expected, LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.SYSTRAYMENU_EXIT, key));
-
-        // Without a culture the current UI culture chooses, as the CLI's language switch sets it.
-        CultureInfo.CurrentUICulture = new CultureInfo(language);
-        Assert.Equal(expected, TranslationKeysAsEnum.SYSTRAYMENU_EXIT.GetL10NString());
-    }
 
     [Fact]
     public void LanguagesAreFoundFromTheShippedResources()
     {
-        // A lookup that falls back from de-CH to de must not make de-CH count as a language.
+        // A region falls back to its language; that lookup must not make de-CH count as a language.
         CultureInfo.CurrentUICulture = new CultureInfo("de-CH");
         Assert.Equal("Beenden", TranslationKeysAsEnum.SYSTRAYMENU_EXIT.GetL10NString());
         Assert.Equal(["de", "en", "fr", "it"], LocalizationResourceManager.GetAvailableCultures().Select(ci => ci.Name).Order());
@@ -42,7 +35,6 @@ public class LocalizationTests
 
     [Theory]
     [InlineData("es-ES", null, "Exit")]             // no resource: the neutral English text
-    [InlineData("de-CH", null, "Beenden")]          // a region falls back to its language
     [InlineData("es-ES", CultureInfoKey.NotSet, "Exit")]
     [InlineData("de-DE", CultureInfoKey.ShowKey, "SysTrayMenu_Exit")]
     [InlineData("de-DE", CultureInfoKey.ShowDevEnglish, "Exit")]
