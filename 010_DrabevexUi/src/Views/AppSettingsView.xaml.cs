@@ -15,6 +15,15 @@ public sealed partial class AppSettingsView : BaseWindow, IAppSettingsView
 {
     public AppSettingsViewModel ViewModel { get; }
 
+    /// <summary>
+    /// The NumberBox's Value is a double and x:Bind does not convert it to the view model's int.
+    /// </summary>
+    public double AutoSyncIntervalInMinutes
+    {
+        get => ViewModel.AutoSyncIntervalInMinutes;
+        set => ViewModel.AutoSyncIntervalInMinutes = (int)value;
+    }
+
     public AppSettingsView(
         AppSettingsViewModel viewModel,
         IBrandingService brandingService)
