@@ -1,4 +1,3 @@
-using Drabevex.Contracts.Models;
 using Drabevex.Ui.Services;
 using Drabevex.Ui.Views;
 using Microsoft.Extensions.DependencyInjection;
@@ -39,7 +38,7 @@ public partial class App
         services.GetRequiredService<INavigationService>().ShowWindow<IAppSettingsView>();
     }
 
-    static partial void ShowNewAppVersion(IServiceProvider services, AppUpdateInfo appUpdateInfo)
+    static partial void ShowNewAppVersion(IServiceProvider services)
     {
         services.GetRequiredService<INavigationService>().ShowWindow<NewAppVersionAvailableView>();
     }

@@ -95,7 +95,7 @@ public partial class App : Application
         var appUpdateInfo = await services.GetRequiredService<IAppUpdateService>().GetDownloadInfo();
         if (appUpdateInfo is not null && appUpdateInfo.VersionUpdate > appUpdateInfo.VersionApplication)
         {
-            ShowNewAppVersion(services, appUpdateInfo);
+            ShowNewAppVersion(services);
         }
     }
 
@@ -110,5 +110,5 @@ public partial class App : Application
 
     static partial void ShowAppSettingsWindow(IServiceProvider services);
 
-    static partial void ShowNewAppVersion(IServiceProvider services, Contracts.Models.AppUpdateInfo appUpdateInfo);
+    static partial void ShowNewAppVersion(IServiceProvider services);
 }
