@@ -1,5 +1,6 @@
 using Drabevex.Contracts.Services;
 using Drabevex.Tray.DI;
+using Drabevex.Ui.Contracts;
 using Drabevex.Ui.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -27,6 +28,8 @@ public partial class App : Application
 
     protected override async void OnLaunched(LaunchActivatedEventArgs args)
     {
+        // The tray icon is no window: the program runs on with no window open, until ExitApplication.
+        DispatcherShutdownMode = DispatcherShutdownMode.OnExplicitShutdown;
         Resources.MergedDictionaries.Add(new XamlControlsResources());
         var dispatcherQueue = DispatcherQueue.GetForCurrentThread();
 
@@ -40,7 +43,6 @@ public partial class App : Application
         services.GetRequiredService<IBrandingService>().LoadBranding(Resources);
 
         var applicationService = services.GetRequiredService<IApplicationService>();
-        applicationService.LogStartUpInformation(RequestedTheme.ToString());
         // The preparation creates or migrates the database, which the settings are loaded from.
         if (!await applicationService.PrepareAppStart())
         {
@@ -48,7 +50,7 @@ public partial class App : Application
             return;
         }
 
-        await services.GetRequiredService<IAppSettingsPersistenceService>().LoadAppSettings();
+        await LoadSettingsAndUiLanguage(services, RequestedTheme.ToString());
         await applicationService.InitializeBackgroundServices();
         CloseSplashScreen();
 
@@ -65,6 +67,17 @@ public partial class App : Application
 
         await ResumeSessions(services);
         await CheckForUpdate(services);
+    }
+
+    /// <summary>
+    /// The stored settings; their UI language is checked (LogStartUpInformation turns an unsupported
+    /// one into FollowSystem) and applied before the tray icon and the windows make their texts.
+    /// </summary>
+    internal static async Task LoadSettingsAndUiLanguage(IServiceProvider services, string requestedTheme)
+    {
+        await services.GetRequiredService<IAppSettingsPersistenceService>().LoadAppSettings();
+        services.GetRequiredService<IApplicationService>().LogStartUpInformation(requestedTheme);
+        services.GetRequiredService<IChangeUiLanguageCommand>().Execute(services.GetRequiredService<IAppSettingsService>().UiLanguage);
     }
 
     /// <summary>

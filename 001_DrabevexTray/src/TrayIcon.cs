@@ -54,7 +54,8 @@ internal sealed class TrayIcon : IDisposable
 
     private async void OnMouseEventReceived(object? sender, MessageWindow.MouseEventReceivedEventArgs e)
     {
-        if (e.MouseEvent == MouseEvent.IconLeftMouseUp)
+        // The second click of a double click comes as IconLeftDoubleClick, with no mouse-up of its own.
+        if (e.MouseEvent is MouseEvent.IconLeftMouseUp or MouseEvent.IconLeftDoubleClick)
         {
             _singleOrDoubleClickService.HandleClick();
         }

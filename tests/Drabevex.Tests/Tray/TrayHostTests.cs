@@ -1,5 +1,10 @@
+using System.Globalization;
+using Drabevex.Contracts.Enums;
 using Drabevex.Contracts.Services;
+using Drabevex.L10N;
 using Drabevex.Tests.Support;
+using Drabevex.Tests.Ui;
+using Drabevex.Tray;
 using Drabevex.Tray.DI;
 using Drabevex.Ui.Contracts;
 using Drabevex.Ui.ViewModels;
@@ -55,5 +60,33 @@ public class TrayHostTests
                 catch (Exception e) { failures.Add($"{name} host, {type.Name}: {e.Message}"); }
 
         Assert.Empty(failures);
+    }
+}
+
+/// <summary>The tray's start applies the stored UI language; it changes the process-wide language, so it runs alone.</summary>
+[Collection(nameof(UiCultureTests))]
+public class TrayStartTests
+{
+    [Fact]
+    public async Task TheStoredUiLanguageIsAppliedAtTheStart()
+    {
+        var before = CultureInfo.CurrentUICulture;
+        await using var host = await new TestHost().StartAsync();
+        try
+        {
+            var settings = host.Get<IAppSettingsService>();
+            settings.UiLanguage = CultureInfoKey.DE;
+            await host.Get<IAppSettingsPersistenceService>().SaveAppSettings();
+            settings.UiLanguage = CultureInfoKey.FollowSystem;
+
+            await App.LoadSettingsAndUiLanguage(host.Host.Services, "Default");
+
+            Assert.Equal("Beenden", TranslationKeysAsEnum.SYSTRAYMENU_EXIT.GetL10NString());
+        }
+        finally
+        {
+            CultureInfo.CurrentUICulture = before;
+            LocalizationResourceManager.SetCulture(null!, false);
+        }
     }
 }
