@@ -69,6 +69,15 @@ namespace Drabevex.L10N
         }
 
         /// <summary>
+        /// Fills the named placeholder #[[name]] of a looked-up text with the caller's value, e.g. a
+        /// count or a host name that no default replacement holds.
+        /// </summary>
+        public static string FillPlaceholder(this string text, string name, object value)
+        {
+            return Placeholder.Replace(text, m => m.Groups[1].Value == name ? value.ToString() ?? string.Empty : m.Value);
+        }
+
+        /// <summary>
         /// The cultures that ship their own resource (the neutral English one included).
         /// </summary>
         public static IEnumerable<CultureInfo> GetAvailableCultures()

@@ -34,6 +34,7 @@ public partial class LoginViewModel : INotifyPropertyChanged
     private bool _isTotpTabVisible;
     private bool _isPassCodeTabVisible;
     private bool _isLoginCardTabVisible;
+    private LoginValidationType _preferredSecondFactor;
     private string _loginErrorMessage = string.Empty;
     private LoginValidationType _selectedVerificationType = LoginValidationType.UserPassword;
 
@@ -79,6 +80,11 @@ public partial class LoginViewModel : INotifyPropertyChanged
     public bool IsTotpTabVisible { get => _isTotpTabVisible; private set => SetProperty(ref _isTotpTabVisible, value); }
     public bool IsPassCodeTabVisible { get => _isPassCodeTabVisible; private set => SetProperty(ref _isPassCodeTabVisible, value); }
     public bool IsLoginCardTabVisible { get => _isLoginCardTabVisible; private set => SetProperty(ref _isLoginCardTabVisible, value); }
+
+    /// <summary>
+    /// The second factor the server prefers; the login view selects its tab.
+    /// </summary>
+    public LoginValidationType PreferredSecondFactor { get => _preferredSecondFactor; private set => SetProperty(ref _preferredSecondFactor, value); }
 
     public string LoginErrorMessage
     {
@@ -178,7 +184,7 @@ public partial class LoginViewModel : INotifyPropertyChanged
 
     /// <summary>
     /// Shows the second-factor area with only the tabs the server names for this user (the
-    /// preferred one when it names none).
+    /// preferred one when it names none), the preferred one chosen.
     /// </summary>
     private void ShowSecondFactor(LoginValidationType preferred, IEnumerable<LoginValidationType>? configured)
     {
@@ -186,6 +192,7 @@ public partial class LoginViewModel : INotifyPropertyChanged
         IsTotpTabVisible = types.Contains(LoginValidationType.TOTP);
         IsPassCodeTabVisible = types.Contains(LoginValidationType.PASSCODE);
         IsLoginCardTabVisible = types.Contains(LoginValidationType.LOGINCARD);
+        PreferredSecondFactor = preferred;
         IsSecondFactorVisible = true;
     }
 
@@ -213,7 +220,7 @@ public partial class LoginViewModel : INotifyPropertyChanged
             LoginResultRestApi.WrongUserId => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_WRONGSSOUSER,
             LoginResultRestApi.Unexpected => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_LOGINFAILEDUNEXPECTED,
             _ => TranslationKeysAsEnum.LOGINVIEW_ERRORMESSAGE_UNKNOWNAPIERROR
-        });
+        })!.FillPlaceholder("drabevexServerUrl", HostName!);
     }
 
     private bool SetError(string message)

@@ -14,27 +14,25 @@ using Microsoft.Extensions.Logging;
 namespace Drabevex.Ui.ViewModels;
 
 /// <summary>
-/// The boxes of one account with a check mark each. Start writes the marks back to the boxes,
-/// removes the local data of boxes the user took out of the sync (after a confirmation) and
-/// starts a sync.
+/// The boxes of one account with a check mark each. Start writes the marks back to the boxes (after
+/// a confirmation when boxes are taken out of the sync) and starts a sync, which removes the local
+/// data of the boxes taken out.
 /// </summary>
 public partial class SelectBoxesViewModel : INotifyPropertyChanged
 {
     private readonly ILogger _logger;
     private readonly IDrabevexDbAccessService _drabevexDbAccessService;
-    private readonly IRemoveBoxDataService _removeBoxDataService;
     private readonly IUserInteractionService _userInteractionService;
     private readonly ISyncService _syncService;
     private List<BoxListViewItemModel> _allItems = [];
     private string _filterText = string.Empty;
     private string _userDisplay = string.Empty;
 
-    public SelectBoxesViewModel(ILogger logger, IDrabevexDbAccessService drabevexDbAccessService, IRemoveBoxDataService removeBoxDataService,
+    public SelectBoxesViewModel(ILogger logger, IDrabevexDbAccessService drabevexDbAccessService,
         IUserInteractionService userInteractionService, ISyncService syncService)
     {
         _logger = logger;
         _drabevexDbAccessService = drabevexDbAccessService;
-        _removeBoxDataService = removeBoxDataService;
         _userInteractionService = userInteractionService;
         _syncService = syncService;
 
@@ -84,12 +82,10 @@ public partial class SelectBoxesViewModel : INotifyPropertyChanged
     }
 
     /// <summary>
-    /// Writes each box's mark to its stored box; returns the boxes that were synced before and
-    /// are no longer marked.
+    /// Writes each box's mark to its stored box.
     /// </summary>
-    internal async Task<List<BoxModel>> WriteSelection()
+    internal async Task WriteSelection()
     {
-        var removed = new List<BoxModel>();
         foreach (var item in _allItems)
         {
             var box = await _drabevexDbAccessService.GetBoxByKey(item.HostKey, item.DrabevexId);
@@ -98,16 +94,9 @@ public partial class SelectBoxesViewModel : INotifyPropertyChanged
                 continue;
             }
 
-            if (box.SelectedForSync)
-            {
-                removed.Add(box);
-            }
-
             box.SelectedForSync = item.IsSelectedForSync;
             await _drabevexDbAccessService.InsertOrUpdateBox(box);
         }
-
-        return removed;
     }
 
     private async Task StartSync()
@@ -124,7 +113,7 @@ public partial class SelectBoxesViewModel : INotifyPropertyChanged
             if (deselectedCount > 0)
             {
                 var result = await _userInteractionService.ShowDialog(
-                    LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVELOCALBOXES_CONFIRMATIONDIALOG_MESSAGE, null, deselectedCount),
+                    LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVELOCALBOXES_CONFIRMATIONDIALOG_MESSAGE)!.FillPlaceholder("totalNumberOfRemovedItems", deselectedCount),
                     (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVELOCALBOXES_CONFIRMATIONDIALOG_CONFIRMBUTTON), () => { }),
                     (LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVELOCALBOXES_CONFIRMATIONDIALOG_CANCELBUTTON), () => { }),
                     headline: LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.REMOVELOCALBOXES_CONFIRMATIONDIALOG_TITLE));
@@ -134,12 +123,7 @@ public partial class SelectBoxesViewModel : INotifyPropertyChanged
                 }
             }
 
-            var removed = await WriteSelection();
-            if (removed.Count > 0)
-            {
-                await _removeBoxDataService.RemoveAllLocalDataForBoxes(removed);
-            }
-
+            await WriteSelection();
             SelectionSaved?.Invoke(this, EventArgs.Empty);
             _ = _syncService.SyncForAllActiveSessions();
         }

@@ -116,7 +116,8 @@ public class ViewModelRuleTests
         _vm.ExecuteLoginAndInitialSync(step);
 
         Assert.Equal((step == LoginValidationType.UserPassword ? "" : "123456", step, "127.0.0.1:8443"), (sent!.VerificationCode, sent.SelectedVerificationType, sent.HostName));
-        Assert.Equal(expected.GetL10NString(), _vm.LoginErrorMessage);
+        // The texts that link to the server's help name the server the login went to.
+        Assert.Equal(expected.GetL10NString()!.Replace("#[[drabevexServerUrl]]", "127.0.0.1:8443"), _vm.LoginErrorMessage);
         Assert.True(_vm.HasLoginError);
     }
 
@@ -137,7 +138,7 @@ public class ViewModelRuleTests
     [Theory]
     [InlineData(DialogResult.Primary, true)]
     [InlineData(DialogResult.Secondary, false)]
-    public async Task BoxSelectionIsWrittenBackAndDeselectedBoxesAreRemovedAfterConfirmation(DialogResult answer, bool written)
+    public async Task BoxSelectionIsWrittenBackAfterConfirmation(DialogResult answer, bool written)
     {
         var host = new DrabevexHostKey { HostName = "127.0.0.1:8443", UserId = "u1alice" };
         var boxes = new[] { new BoxModel { DrabevexId = "b1", DrabevexHostKey = host, SelectedForSync = false }, new BoxModel { DrabevexId = "b2", DrabevexHostKey = host, SelectedForSync = true } };
@@ -145,9 +146,8 @@ public class ViewModelRuleTests
         db.GetBoxByKey(host, Arg.Any<string>()).Returns(ci => boxes.Single(b => b.DrabevexId == ci.ArgAt<string>(1)));
         var dialogs = Substitute.For<IUserInteractionService>();
         dialogs.ShowDialog(default!, default, default, default, default, default, default).ReturnsForAnyArgs(answer);
-        var removeBoxData = Substitute.For<IRemoveBoxDataService>();
         var sync = Substitute.For<ISyncService>();
-        var vm = new SelectBoxesViewModel(NullLogger.Instance, db, removeBoxData, dialogs, sync);
+        var vm = new SelectBoxesViewModel(NullLogger.Instance, db, dialogs, sync);
         var saved = new TaskCompletionSource();
         vm.SelectionSaved += (_, _) => saved.TrySetResult();
 
@@ -167,7 +167,6 @@ public class ViewModelRuleTests
         Assert.Equal(written, saved.Task.IsCompleted);
         Assert.Equal((written, !written), (boxes[0].SelectedForSync, boxes[1].SelectedForSync));
         await db.Received(written ? 2 : 0).InsertOrUpdateBox(Arg.Any<BoxModel>());
-        await removeBoxData.Received(written ? 1 : 0).RemoveAllLocalDataForBoxes(Arg.Is<IEnumerable<BoxModel>>(r => r.Single() == boxes[1]));
         await sync.Received(written ? 1 : 0).SyncForAllActiveSessions();
     }
 }
