@@ -96,7 +96,12 @@ internal class App
 			 ret = command.FuncRun((ICliCommand)obj, _globalSwitches);
 		 })
 		 .WithNotParsed
-		 (errs => DisplayHelp(parser, remainingArgs, resultGlobal, result, errs));
+		 (errs =>
+		 {
+			 DisplayHelp(parser, remainingArgs, resultGlobal, result, errs);
+			 // No arguments ask for the overview, as help and version do.
+			 ret = errs.IsHelp() || errs.IsVersion() || remainingArgs.Length == 0 ? 0 : 1;
+		 });
 
 		return ret;
 	}

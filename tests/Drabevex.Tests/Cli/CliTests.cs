@@ -41,15 +41,15 @@ public class CliMainTests
     }
 
     [Theory]
-    [InlineData("", "__/ |", "Usage:", "drabevex-cli [options] <command>", "drive-cleanup", "jump-to-web")]
-    [InlineData("--help", "© drabevex", "Description:", "Options:", "--language", "Commands:", "drive-cleanup", "jump-to-web")]
-    [InlineData("jump-to-web --help", "drabevex-cli jump-to-web [command-options]", "<path>")]
-    [InlineData("foo", "Verb 'foo' is not recognized")]
-    public void HelpAndErrors_ArePrintedWithExitCodeZero(string commandLine, params string[] expected)
+    [InlineData("", 0, "__/ |", "Usage:", "drabevex-cli [options] <command>", "drive-cleanup", "jump-to-web")]
+    [InlineData("--help", 0, "© drabevex", "Description:", "Options:", "--language", "Commands:", "drive-cleanup", "jump-to-web")]
+    [InlineData("jump-to-web --help", 0, "drabevex-cli jump-to-web [command-options]", "<path>")]
+    [InlineData("foo", 1, "Verb 'foo' is not recognized")]
+    public void HelpAndErrors_ArePrintedWithTheirExitCode(string commandLine, int exitCode, params string[] expected)
     {
         var (code, stdout, _, _) = RunMain("en-GB", commandLine.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 
-        Assert.Equal(0, code);
+        Assert.Equal(exitCode, code);
         Assert.All(expected, text => Assert.Contains(text, stdout()));
     }
 
