@@ -17,12 +17,12 @@ internal class ErrorPublicApi:IApiError
     string IApiError.Description => ErrorMessage;
 
     /// <summary>
-    /// Starts empty, but a reply can set it to null, and string.Join then throws.
+    /// Starts empty, but a reply can set it to null.
     /// </summary>
     public virtual IEnumerable<DetailInfo>? Details { get; set; } = Array.Empty<DetailInfo>();
 
     public override string ToString()
     {
-        return $@"{nameof(CorrelationId)}: '{CorrelationId}', {nameof(ErrorCode)}: '{ErrorCode}', {nameof(OccurredAt)}: '{OccurredAt:o}', {nameof(ErrorMessage)}: '{ErrorMessage}', {nameof(Details)}: '{string.Join<DetailInfo>(",", Details)}'";
+        return $@"{nameof(CorrelationId)}: '{CorrelationId}', {nameof(ErrorCode)}: '{ErrorCode}', {nameof(OccurredAt)}: '{OccurredAt:o}', {nameof(ErrorMessage)}: '{ErrorMessage}', {nameof(Details)}: '{string.Join<DetailInfo>(",", Details ?? Array.Empty<DetailInfo>())}'";
     }
 }
