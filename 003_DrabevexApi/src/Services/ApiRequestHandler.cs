@@ -332,7 +332,15 @@ namespace Drabevex.Api.Services
             // If no error code is in the response it means no error details are available handle this case and create only custom error model with description
             catch (JsonException)
             {
-                errorResponse = JsonSerializer.Deserialize<ErrorPublicApiWithoutDetails>(responseText, JsonSerializerOptionsForApi.JsonSerializeOptionsResponse);
+                try
+                {
+                    errorResponse = JsonSerializer.Deserialize<ErrorPublicApiWithoutDetails>(responseText, JsonSerializerOptionsForApi.JsonSerializeOptionsResponse);
+                }
+                // The body is not JSON at all, so no error details are available.
+                catch (JsonException)
+                {
+                    return null;
+                }
             }
 
             // A parse that succeeds but has no ErrorCode falls back to the ErrorApi shape.
