@@ -39,12 +39,12 @@ namespace Drabevex.Api.Services
 
                 // Cancelling the caller's token cancels the timeout source too, so one token
                 // covers both timeout and caller cancellation.
-                CancellationTokenRegistration registrationCt = ct.Register(cts.Cancel);
+                using CancellationTokenRegistration registrationCt = ct.Register(cts.Cancel);
 
                 // ResponseHeadersRead returns once headers arrive, so downloads can stream the
                 // body instead of buffering it.
                 var resultMessage = await _httpClient.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead, cts.Token);
-                // If SendAsync throws, this line is skipped and the registration is not disposed.
+                // If SendAsync throws, this line is skipped and the using declaration disposes the registration.
                 registrationCt.Unregister();
                 return resultMessage;
             }
