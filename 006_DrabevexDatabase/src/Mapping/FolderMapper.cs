@@ -40,8 +40,8 @@ public static class FolderMapper
     /// <returns>FolderEntity med samma värden som modellen</returns>
     public static FolderEntity ToEntity(this FolderModel model)
     {
-        // A null parent is stored as an empty string, not null, so the null value does not survive
-        // a round trip. A null CreatedAt becomes the current UTC time. DrabevexBoxId must name an
+        // A null parent is stored as null, so the value survives a round trip.
+        // A null CreatedAt becomes the current UTC time. DrabevexBoxId must name an
         // existing box for the same host and user, because the foreign key requires it.
         return new FolderEntity
         {
@@ -50,7 +50,7 @@ public static class FolderMapper
             DrabevexId = model.DrabevexId,
             Name = model.Name,
             Description = model.Description,
-            ParentFolderId = model.ParentFolderId ?? string.Empty,
+            ParentFolderId = model.ParentFolderId,
             CreatedAt = model.CreatedAt ?? DateTime.UtcNow,
             DrabevexBoxId = model.DrabevexBoxId
         };
