@@ -75,6 +75,7 @@ public class CloudSyncEventsService : ICloudSyncEventsService, IDisposable
     protected virtual void Dispose(bool disposing)
     {
         _disposed = true;
+        DisconnectSyncRootTransferCallbacks();
     }
 
     public void ConnectSyncRootTransferCallbacks()
@@ -161,7 +162,14 @@ public class CloudSyncEventsService : ICloudSyncEventsService, IDisposable
 
         // The second argument is true when Windows gave no process info, or when the requesting
         // image path does not end with this process's executable name.
-        await _fetchDataService.FetchData(filePath, evArgs.ProcessInfo is not CF_PROCESS_INFO pInfo || !pInfo.ImagePath.EndsWith(_currentProcessName), hydrationHandler);
+        try
+        {
+            await _fetchDataService.FetchData(filePath, evArgs.ProcessInfo is not CF_PROCESS_INFO pInfo || !pInfo.ImagePath.EndsWith(_currentProcessName), hydrationHandler);
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "{FuncName} failed for '{FilePath}'", nameof(OnFetchData), filePath);
+        }
     }
 
     private async void OnNotifyRename(CloudSyncCallbackEventArgs<CF_CALLBACK_PARAMETERS.RENAME> evArgs)
@@ -175,7 +183,14 @@ public class CloudSyncEventsService : ICloudSyncEventsService, IDisposable
 
         CF_OPERATION_INFO info = evArgs.MakeOpInfo(CF_OPERATION_TYPE.CF_OPERATION_TYPE_ACK_RENAME);
         PlaceholderRenameHandler renameHandler = new(info);
-        await _handleRenameService.HandleLocalRename(filePath, evArgs.NormalizedPath, evArgs.ParamData.TargetPath, renameHandler);
+        try
+        {
+            await _handleRenameService.HandleLocalRename(filePath, evArgs.NormalizedPath, evArgs.ParamData.TargetPath, renameHandler);
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "{FuncName} failed for '{FilePath}'", nameof(OnNotifyRename), filePath);
+        }
     }
 
     private void OnNotifyDelete(CloudSyncCallbackEventArgs<CF_CALLBACK_PARAMETERS.DELETE> evArgs)
