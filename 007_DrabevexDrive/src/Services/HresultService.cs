@@ -112,8 +112,11 @@ public class HresultService : IHresultService
     private static HResultErrorException CreateUnknownHResultException(HRESULT result)
     {
         // Stops in an attached debugger so an unmapped code is noticed during development; with no
-        // debugger attached, behaviour depends on the runtime.
-        Debugger.Break();
+        // debugger attached, it only returns the exception.
+        if (Debugger.IsAttached)
+        {
+            Debugger.Break();
+        }
         return new HResultErrorException(result);
     }
 
