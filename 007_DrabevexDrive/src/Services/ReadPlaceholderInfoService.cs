@@ -11,7 +11,7 @@ public class ReadPlaceholderInfoService : IReadPlaceholderInfoService
     public bool IsPinned(string filePath)
     {
         FileFlagsAndAttributes attributes = ReadFileAttributes(filePath);
-        return attributes.HasFlag(FileFlagsAndAttributes.FILE_ATTRIBUTE_PINNED);
+        return !((uint)attributes).Equals(uint.MaxValue) && attributes.HasFlag(FileFlagsAndAttributes.FILE_ATTRIBUTE_PINNED);
     }
 
     public bool IsDownloaded(string filePath)
@@ -25,7 +25,7 @@ public class ReadPlaceholderInfoService : IReadPlaceholderInfoService
     public bool IsUnpinned(string filePath)
     {
         FileFlagsAndAttributes attributes = ReadFileAttributes(filePath);
-        return attributes.HasFlag(FileFlagsAndAttributes.FILE_ATTRIBUTE_UNPINNED);
+        return !((uint)attributes).Equals(uint.MaxValue) && attributes.HasFlag(FileFlagsAndAttributes.FILE_ATTRIBUTE_UNPINNED);
     }
 
     public bool IsDirectory(string filePath)
@@ -45,12 +45,12 @@ public class ReadPlaceholderInfoService : IReadPlaceholderInfoService
     public bool IsHidden(string filePath)
     {
         FileFlagsAndAttributes attributes = ReadFileAttributes(filePath);
-        return attributes.HasFlag(FileFlagsAndAttributes.FILE_ATTRIBUTE_HIDDEN);
+        return !((uint)attributes).Equals(uint.MaxValue) && attributes.HasFlag(FileFlagsAndAttributes.FILE_ATTRIBUTE_HIDDEN);
     }
 
     private static FileFlagsAndAttributes ReadFileAttributes(string filePath)
     {
-        // FileInfo does not throw for a missing path; its Attributes getter then throws.
+        // FileInfo does not throw for a missing path; its Attributes getter then returns all bits set.
         return (FileFlagsAndAttributes)new FileInfo(filePath).Attributes;
     }
 
