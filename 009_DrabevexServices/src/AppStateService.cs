@@ -94,8 +94,15 @@ public class AppStateService : IAppStateService
     /// </summary>
     private async void RefreshAppState()
     {
-        var newState = await DetermineAppState();
-        SetAppState(newState);
+        try
+        {
+            var newState = await DetermineAppState();
+            SetAppState(newState);
+        }
+        catch (SysExceptions ex)
+        {
+            _logger.LogExceptionWithScope(ex, "Error during determining app state");
+        }
     }
 
     private void SetAppState(AppState state)
