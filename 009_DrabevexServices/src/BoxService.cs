@@ -1288,6 +1288,7 @@ namespace DRABEVEX.Services
             }
             catch
             {
+                throw;
             }
         }
 
@@ -1348,6 +1349,7 @@ namespace DRABEVEX.Services
             }
             catch
             {
+                throw;
             }
         }
 
@@ -1528,7 +1530,7 @@ namespace DRABEVEX.Services
         {
             set
             {
-                if (HttpHandler.proxySettings != null)
+                if (HttpHandler.proxySettings != value)
                 {
                     HttpHandler.proxySettings = value;
                 }
