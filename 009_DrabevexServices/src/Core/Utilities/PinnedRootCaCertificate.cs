@@ -5,7 +5,8 @@ using System.Security.Cryptography.X509Certificates;
 namespace DRABEVEX.Services.Core.Utilities
 {
     /// <summary>
-    /// Certificate check that accepts only certificates whose hash is in the pinned list.
+    /// Certificate check that accepts only certificates whose hash, or the hash of a certificate in their chain,
+    /// is in the pinned list.
     /// </summary>
     public class PinnedRootCaCertificate
     {
@@ -25,7 +26,16 @@ namespace DRABEVEX.Services.Core.Utilities
             // Upper-cased, so pinned hashes must be stored as upper-case hex without separators to
             // match.
             var key = certificate.GetCertHashString().ToUpper();
-            return _rootSHA1Keys.Contains(key);
+            if (_rootSHA1Keys.Contains(key))
+                return true;
+            if (chain == null)
+                return false;
+            foreach (X509ChainElement element in chain.ChainElements)
+            {
+                if (_rootSHA1Keys.Contains(element.Certificate.GetCertHashString().ToUpper()))
+                    return true;
+            }
+            return false;
         }
     }
 }
