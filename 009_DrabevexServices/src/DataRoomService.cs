@@ -76,8 +76,8 @@ namespace DRABEVEX.Services
         }
 
         /// <summary>
-        /// Must run before the page calls for the same node. On failure fileId keeps its previous
-        /// value, so later page calls may target the previously opened file.
+        /// Must run before the page calls for the same node. On failure fileId is cleared, so later
+        /// page calls do not target the previously opened file.
         /// </summary>
         public void GetReadOnlyID(string boxID, string NodeID)
         {
@@ -91,7 +91,7 @@ namespace DRABEVEX.Services
                 DataroomResponseDto dataroomResp = GetJsonResponse<DataroomResponseDto>(fileIdDataRoomURL, reqBody, userSession, "Get");
                 fileId = dataroomResp.data;
             }
-            catch { }
+            catch { fileId = string.Empty; }
         }
 
         /// <summary>
