@@ -98,7 +98,16 @@ public class DownloadService : IDownloadService, IAppStateContributor
 		// unsuccessful; the file content update is cancelled first.
 		foreach (var entry in _cancellationTokenSourcesRunningDownloads)
 		{
-			await entry.Value.CancelAsync();
+			try
+			{
+				await entry.Value.CancelAsync();
+			}
+			catch (ObjectDisposedException)
+			{
+				// The download finished meanwhile and released its token source.
+				continue;
+			}
+
 			CancelHydrationProcessForDownloadEntry(entry.Key);
 
 			_logger.LogInformation("Download for {Id} was cancelled by user or process.", entry.Key);
@@ -238,7 +247,15 @@ public class DownloadService : IDownloadService, IAppStateContributor
 			{
 				// Runs on every path, including the early return after cancellation, so the token
 				// source and queue entry never outlive the download.
-				DisposeAndRemoveCancellationTokenSource(download);
+				if (_cancellationTokenSourcesRunningDownloads.TryGetValue(download.Identifier, out var registeredSource)
+				    && ReferenceEquals(registeredSource, cancellationTokenSource))
+				{
+					DisposeAndRemoveCancellationTokenSource(download);
+				}
+				else
+				{
+					cancellationTokenSource.Dispose();
+				}
 
 				_downloadQueue.RemoveItemFromQueue(download);
 
