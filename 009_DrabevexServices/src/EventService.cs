@@ -63,7 +63,7 @@ namespace DRABEVEX.Services
 
                 LoggerDrabevexServices.RestAPILog("Get box event url: " + url);
 
-                return new Tuple<List<EventsLogJsonResp>, int>(GetJsonResponse<List<EventsLogJsonResp>>(url, userSession), latestSeqNo);
+                return new Tuple<List<EventsLogJsonResp>, int>(await Task.Run(() => GetJsonResponse<List<EventsLogJsonResp>>(url, userSession)), latestSeqNo);
             }
             catch (UnauthorizedAccessException uae)
             {
