@@ -27,7 +27,7 @@ namespace Drabevex.Services
     /// Caps running items at MaxItemsAllowedInParallel; each slot taken by the loop is given back
     /// only by RemoveItemFromQueue.
     /// </summary>
-    private readonly SemaphoreSlim _semaphoreForConcurrency;
+    private SemaphoreSlim _semaphoreForConcurrency;
     private readonly ICancellationTokenSourceFactory _cancellationTokenSourceFactory;
     private readonly ITaskCompletionSourceFactory _taskCompletionSourceFactory;
     private readonly IAuthenticationCoordinatorService _authenticationCoordinatorService;
@@ -173,6 +173,7 @@ namespace Drabevex.Services
         _cancellationTokenSourceQueue.Dispose();
         _cancellationTokenSourceQueue = null;
         _semaphoreForConcurrency.Dispose();
+        _semaphoreForConcurrency = new(MaxItemsAllowedInParallel);
       }
     }
 
@@ -213,7 +214,15 @@ namespace Drabevex.Services
       {
         if (_lookupQueueItems.TryGetValue(identifier, out var value))
         {
-          processNext(value);
+          try
+          {
+            processNext(value);
+          }
+          catch (Exception ex)
+          {
+            _logger.LogExceptionWithScope(ex, "Error during processing next item in queue.");
+            RemoveItemFromQueue(value);
+          }
         }
         else
         {
