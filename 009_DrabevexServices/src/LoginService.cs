@@ -255,9 +255,9 @@ namespace DRABEVEX.Services
                 response = (HttpWebResponse)request2.GetResponse();
 
 
-                // ParseQueryString is given the whole uri, and the "ct" and "u" values are read by
-                // name from it.
-                var queryString = HttpUtility.ParseQueryString(redirectUrl);
+                // ParseQueryString is given the query part of the uri, and the "ct" and "u" values
+                // are read by name from it.
+                var queryString = HttpUtility.ParseQueryString(new Uri(redirectUrl).Query);
 
                 loginResult.ClientToken = queryString["ct"]; //NOTE: client token is in the redirect uri
 
@@ -372,7 +372,8 @@ namespace DRABEVEX.Services
                         {
                             if (value.StartsWith("/"))
                             {
-                                url = url.Substring(0, url.IndexOf("/adfs/ls")) + value;
+                                int adfsIndex = url.IndexOf("/adfs/ls");
+                                url = (adfsIndex >= 0 ? url.Substring(0, adfsIndex) : new Uri(url).GetLeftPart(UriPartial.Authority)) + value;
                             }
                             else
                             {
