@@ -46,7 +46,8 @@ namespace PT_Shared
             {
                 // Logging failures are swallowed so they never reach the caller; a break happens
                 // only when a debugger is attached.
-                Debugger.Break();
+                if (Debugger.IsAttached)
+                    Debugger.Break();
             }
         }
 
