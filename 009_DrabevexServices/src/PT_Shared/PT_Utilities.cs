@@ -64,7 +64,8 @@ namespace PT_Shared
             }
             catch (Exception)
             {
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached)
+                    System.Diagnostics.Debugger.Break();
                 return "DEFAULT-GITCOMMIT_SHORT_SHA";
             }
         }
@@ -77,7 +78,8 @@ namespace PT_Shared
             }
             catch (Exception)
             {
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached)
+                    System.Diagnostics.Debugger.Break();
                 return "0.0.0.0";
             }
         }
