@@ -71,65 +71,79 @@ public class FileSystemChangeObserver : IFileSystemChangeObserver
     }
 
     /// <summary>
-    /// async void handler: an exception thrown after an await is not caught here and is not passed
-    /// back to the watcher.
+    /// async void handler: an exception thrown while handling an event is caught here and the
+    /// event is skipped; it is not passed back to the watcher.
     /// </summary>
     private async void OnFileCreated(object sender, FileSystemEventArgs e)
     {
-        // Exclude temporary and invalid files
-        if (_excludeFilesFromSyncService.ShouldBeExcluded(e.FullPath))
+        try
         {
-            return;
+            // Exclude temporary and invalid files
+            if (_excludeFilesFromSyncService.ShouldBeExcluded(e.FullPath))
+            {
+                return;
+            }
+
+            // Only items that are not yet placeholders are handled; items already known to the sync
+            // engine are ignored.
+            if (!_readPlaceholderInfoService.IsLocalOnlyFile(e.FullPath) && !_readPlaceholderInfoService.IsLocalOnlyFolder(e.FullPath))
+            {
+                return;
+            }
+
+            var placeholderModel = await _drabevexDbAccessService.GetPlaceholderByRelativePath(Path.GetRelativePath(_syncRootSettingsService.SyncRootPath, e.FullPath));
+            // A local-only item that already has a database entry is treated as a change to an
+            // existing file, not as a new item.
+            if (placeholderModel is not null)
+            {
+                await _changedFilesTrackerService.SetFileChangedStatus(e.FullPath);
+                return;
+            }
+
+            // First segment of the sync-root-relative path, e.g. "BoxA\\docs\\a.txt" gives "BoxA".
+            var boxName = GetBoxName(e.FullPath); // The creation of a file or folder on first level corresponds to the creation of a new box.
+
+            if (string.IsNullOrEmpty(boxName))
+            {
+                return;
+            }
+
+            var boxPlaceholderModel = await _drabevexDbAccessService.GetPlaceholderByRelativePath(boxName);
+
+            // The event is raised only when the top-level name matches a known box placeholder; new
+            // top-level items with no box entry are dropped.
+            if (boxPlaceholderModel is not null)
+            {
+                RaiseEventToSyncBox(boxPlaceholderModel);
+            }
         }
-
-        // Only items that are not yet placeholders are handled; items already known to the sync
-        // engine are ignored.
-        if (!_readPlaceholderInfoService.IsLocalOnlyFile(e.FullPath) && !_readPlaceholderInfoService.IsLocalOnlyFolder(e.FullPath))
+        catch (Exception)
         {
-            return;
-        }
-
-        var placeholderModel = await _drabevexDbAccessService.GetPlaceholderByRelativePath(Path.GetRelativePath(_syncRootSettingsService.SyncRootPath, e.FullPath));
-        // A local-only item that already has a database entry is treated as a change to an
-        // existing file, not as a new item.
-        if (placeholderModel is not null)
-        {
-            await _changedFilesTrackerService.SetFileChangedStatus(e.FullPath);
-            return;
-        }
-
-        // First segment of the sync-root-relative path, e.g. "BoxA\\docs\\a.txt" gives "BoxA".
-        var boxName = GetBoxName(e.FullPath); // The creation of a file or folder on first level corresponds to the creation of a new box.
-
-        if (string.IsNullOrEmpty(boxName))
-        {
-            return;
-        }
-
-        var boxPlaceholderModel = await _drabevexDbAccessService.GetPlaceholderByRelativePath(boxName);
-
-        // The event is raised only when the top-level name matches a known box placeholder; new
-        // top-level items with no box entry are dropped.
-        if (boxPlaceholderModel is not null)
-        {
-            RaiseEventToSyncBox(boxPlaceholderModel);
+            // Skip this event.
         }
     }
 
     private async void OnFileChanged(object sender, FileSystemEventArgs e)
     {
-        // Only hydrated, non-directory files that are not excluded count as content changes.
-        bool fileShouldBeConsidered = !_excludeFilesFromSyncService.ShouldBeExcluded(e.FullPath) && _readPlaceholderInfoService.IsDownloaded(e.FullPath) && !_readPlaceholderInfoService.IsDirectory(e.FullPath);
-        // A local-only file with no database entry is still new, so it is left to the creation
-        // path instead of being marked changed.
-        if (fileShouldBeConsidered && await IsLocalOnlyFileAndNoPlaceholderInDb(e.FullPath))
+        try
         {
-            return;
-        }
+            // Only hydrated, non-directory files that are not excluded count as content changes.
+            bool fileShouldBeConsidered = !_excludeFilesFromSyncService.ShouldBeExcluded(e.FullPath) && _readPlaceholderInfoService.IsDownloaded(e.FullPath) && !_readPlaceholderInfoService.IsDirectory(e.FullPath);
+            // A local-only file with no database entry is still new, so it is left to the creation
+            // path instead of being marked changed.
+            if (fileShouldBeConsidered && await IsLocalOnlyFileAndNoPlaceholderInDb(e.FullPath))
+            {
+                return;
+            }
 
-        if (fileShouldBeConsidered)
+            if (fileShouldBeConsidered)
+            {
+                await _changedFilesTrackerService.SetFileChangedStatus(e.FullPath);
+            }
+        }
+        catch (Exception)
         {
-            await _changedFilesTrackerService.SetFileChangedStatus(e.FullPath);
+            // Skip this event.
         }
     }
 
