@@ -110,9 +110,9 @@ public class SyncSelectedBoxesService : ISyncSelectedBoxesService
             ct.ThrowIfCancellationRequested();
             var sameBoxInLocalDatabase = ItemFromList(boxFromServer, boxesInLocalDatabase);
             // A known box keeps its stored selection. A new box is selected only if the database
-            // already held boxes for this host and user and the setting is NoneSelected; on a
+            // already held boxes for this host and user and the setting is not NoneSelected; on a
             // first run with an empty database it starts unselected.
-            boxFromServer.SelectedForSync = sameBoxInLocalDatabase != null ? sameBoxInLocalDatabase.SelectedForSync : boxesInLocalDatabase.Any() && _appSettingsService.BoxSelectionBehaviour == BoxSelectionBehaviour.NoneSelected;
+            boxFromServer.SelectedForSync = sameBoxInLocalDatabase != null ? sameBoxInLocalDatabase.SelectedForSync : boxesInLocalDatabase.Any() && _appSettingsService.BoxSelectionBehaviour != BoxSelectionBehaviour.NoneSelected;
             _logger.LogInfoWithScope($"Box {boxFromServer.DrabevexId} updated in database for server {boxFromServer.DrabevexHostKey.HostName} and userid {boxFromServer.DrabevexHostKey.UserId}. Box selected: {boxFromServer.SelectedForSync}.");
             await _drabevexDbAccessService.InsertOrUpdateBox(boxFromServer);
         }

@@ -22,8 +22,8 @@ public class ServiceRuleTests
     }
 
     [Theory]
-    [InlineData(BoxSelectionBehaviour.Manual, false)]
-    [InlineData(BoxSelectionBehaviour.NoneSelected, true)]
+    [InlineData(BoxSelectionBehaviour.Manual, true)]
+    [InlineData(BoxSelectionBehaviour.NoneSelected, false)]
     public async Task NewBox_IsSelectedForSyncOnlyWhenBoxesAreKnownAndTheSettingSaysSo(BoxSelectionBehaviour behaviour, bool selected)
     {
         await using var h = await new TestHost().StartAsync();
