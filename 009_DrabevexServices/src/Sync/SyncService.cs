@@ -58,20 +58,22 @@ public class SyncService : ISyncService, IAppStateContributor
 
     public async Task SyncForAllActiveSessions()
     {
+        Task? syncTask = null;
         try
         {
-            // The field holds only the latest call's task; CancelSync awaits it so cancellation
-            // returns once that run has ended.
-            _currentSyncTask = ExecuteSyncTask(
+            // The field holds the task of the call that set it first; CancelSync awaits it so
+            // cancellation returns once that run has ended.
+            syncTask = ExecuteSyncTask(
                 (ct) => _syncTaskService.SyncTaskForAllActiveSessions(ct), // if we change this to a fire-and-forget task, we could extend to a push model
                 "All valid sessions"
             );
+            Interlocked.CompareExchange<Task?>(ref _currentSyncTask, syncTask, null);
 
-            await _currentSyncTask;
+            await syncTask;
         }
         finally
         {
-            _currentSyncTask = null;
+            Interlocked.CompareExchange<Task?>(ref _currentSyncTask, null, syncTask);
             // Runs even when the sync was rejected, failed or was cancelled, because files marked
             // to be kept locally may still lack local content.
             await ScheduleMissingDownloads(); // this is also needed if no sync runs currently and there is simply no file to update on the server
@@ -80,18 +82,20 @@ public class SyncService : ISyncService, IAppStateContributor
 
     public async Task SyncSingleBox(DrabevexHostKey hostKey, string boxId)
     {
+        Task? syncTask = null;
         try
         {
-            _currentSyncTask = ExecuteSyncTask(
+            syncTask = ExecuteSyncTask(
                 (ct) => _syncTaskService.SyncTaskSingleBox(hostKey, boxId, ct), // if we change this to a fire-and-forget task, we could extend to a push model
                 $"Server: {hostKey.HostName}, User: {hostKey.UserId}, Box: {boxId}"
             );
+            Interlocked.CompareExchange<Task?>(ref _currentSyncTask, syncTask, null);
 
-            await _currentSyncTask;
+            await syncTask;
         }
         finally
         {
-            _currentSyncTask = null;
+            Interlocked.CompareExchange<Task?>(ref _currentSyncTask, null, syncTask);
         }
     }
 
@@ -170,15 +174,15 @@ public class SyncService : ISyncService, IAppStateContributor
             }
             finally
             {
-                // The flag is cleared before the token source is disposed, so IsSyncRunning can
-                // report false while CancelSync still sees the old source.
+                // The token source is disposed and the flag cleared under the same lock, so a new
+                // sync cannot start in between.
                 lock (_syncLock)
                 {
+                    DisposeAndUnassignCancellationTokenSource();
                     _isSyncInProgress = false;
                 }
 
                 AppStateContributed?.Invoke();
-                DisposeAndUnassignCancellationTokenSource();
             }
         });
     }
