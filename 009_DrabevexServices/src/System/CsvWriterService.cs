@@ -40,10 +40,15 @@ public class CsvWriterService : ICsvWriterService
 		var fields = new List<string>();
 		foreach (var cell in row)
 		{
-			fields.Add(EscapeCell(cell));
+			fields.Add(cell?.IndexOf(separator) >= 0 ? QuoteCell(cell) : EscapeCell(cell));
 		}
 
 		csvBuilder.AppendLine(string.Join(separator, fields));
+	}
+
+	private static string QuoteCell(string cell)
+	{
+		return "\"" + cell.Replace("\"", "\"\"") + "\"";
 	}
 
 	private static bool AllRowsHaveSameLength(List<IEnumerable<string>> data)
@@ -62,8 +67,8 @@ public class CsvWriterService : ICsvWriterService
 
 	/// <summary>
 	/// Quotes a cell only if it has a comma, quote, apostrophe, tab or line break, doubling inner
-	/// quotes: He said "hi", becomes "He said ""hi"",". A custom separator other than these is not
-	/// escaped.
+	/// quotes: He said "hi", becomes "He said ""hi"",". A custom separator other than these is
+	/// quoted by the row writer.
 	/// </summary>
 	internal static string EscapeCell(string cell)
 	{
