@@ -98,8 +98,15 @@ public class UploadService : IUploadService, IAppStateContributor
 		// this loop and is not cancelled.
 		foreach (var entry in _cancellationTokenSourcesRunningUploads)
 		{
-			await entry.Value.CancelAsync();
-			_logger.LogInformation("Upload for {Id} was cancelled by user or process.", entry.Key);
+			try
+			{
+				await entry.Value.CancelAsync();
+				_logger.LogInformation("Upload for {Id} was cancelled by user or process.", entry.Key);
+			}
+			catch (ObjectDisposedException)
+			{
+				// The upload finished and released its source while this loop was running.
+			}
 		}
 
 		await _uploadQueue.CancelAllItemsInQueue();
@@ -225,13 +232,13 @@ public class UploadService : IUploadService, IAppStateContributor
 	{
 		if (_cancellationTokenSourcesRunningUploads.TryGetValue(upload.Identifier, out var cts))
 		{
-			cts.Dispose();
 			// The dictionary could have been changed between the lookup and the removal; failure
 			// is only logged.
 			if (!_cancellationTokenSourcesRunningUploads.TryRemove(upload.Identifier, out _))
 			{
 				_logger.LogWarning("Failed to remove cancellation token source for {Identifier} from dictionary for running uploads.", upload.Identifier);
 			}
+			cts.Dispose();
 		}
 	}
 }
