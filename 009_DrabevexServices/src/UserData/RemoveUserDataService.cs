@@ -52,8 +52,16 @@ public class RemoveUserDataService : IRemoveUserDataService
                 if (user != null)
                 {
                     // CancellationToken.None means the logout cannot be cancelled here. An
-                    // exception from it skips DeleteUser and is only logged.
-                    await _logoutService.Logout(user, CancellationToken.None);
+                    // exception from it is only logged, and the user is still deleted.
+                    try
+                    {
+                        await _logoutService.Logout(user, CancellationToken.None);
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.LogExceptionWithScope(ex,
+                            $"Logout failed for user {drabevexHostKey.UserId} and server {drabevexHostKey.HostName}.");
+                    }
                 }
             }
 
