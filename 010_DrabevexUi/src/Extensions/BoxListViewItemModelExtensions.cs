@@ -23,15 +23,23 @@ public static class BoxListViewItemModelExtensions
 
         // The flag uses the invariant culture, so it is always written "True" or "False".
         sb.AppendLine(string.Join(separator,
-            EscapeCsvField(item.HostKey.HostName),
-            EscapeCsvField(item.HostKey.UserId),
-            EscapeCsvField(item.DrabevexId),
-            EscapeCsvField(item.BoxType),
-            EscapeCsvField(item.BoxName),
-            EscapeCsvField(item.Description),
+            EscapeCsvField(item.HostKey.HostName, separator),
+            EscapeCsvField(item.HostKey.UserId, separator),
+            EscapeCsvField(item.DrabevexId, separator),
+            EscapeCsvField(item.BoxType, separator),
+            EscapeCsvField(item.BoxName, separator),
+            EscapeCsvField(item.Description, separator),
             item.IsSelectedForSync.ToString(CultureInfo.InvariantCulture)));
 
         return sb.ToString();
+    }
+
+    private static string EscapeCsvField(string field, string separator)
+    {
+        string escaped = EscapeCsvField(field);
+        return !string.IsNullOrEmpty(separator) && !escaped.StartsWith('"') && field.Contains(separator)
+            ? $"\"{escaped}\""
+            : escaped;
     }
 
     /// <summary>
@@ -47,8 +55,8 @@ public static class BoxListViewItemModelExtensions
             return "\"\"";
         }
 
-        // Only commas trigger quoting, so a custom separator such as ";" inside a field is left
-        // bare.
+        // Only commas trigger quoting here; a custom separator such as ";" inside a field is
+        // quoted by the caller that knows the separator.
         if (!field.Contains(',') && !field.Contains('"') && !field.Contains('\n') && !field.Contains('\r'))
         {
             return field;
