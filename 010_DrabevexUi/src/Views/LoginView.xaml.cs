@@ -20,6 +20,8 @@ public partial class LoginView : BaseWindow, ILoginView
 
     private WebView2? _ssoWebView;
 
+    private Task? _ssoWebViewInit;
+
     public LoginViewModel ViewModel { get; }
 
     public LoginView(
@@ -57,7 +59,12 @@ public partial class LoginView : BaseWindow, ILoginView
             {
                 if (_ssoWebView is null)
                 {
-                    await CreateSsoWebView();
+                    _ssoWebViewInit = CreateSsoWebView();
+                }
+
+                if (_ssoWebViewInit is not null)
+                {
+                    await _ssoWebViewInit;
                 }
 
                 // CreateSsoWebView has awaited browser initialisation, so CoreWebView2 exists
@@ -163,6 +170,7 @@ public partial class LoginView : BaseWindow, ILoginView
         // ".example.org".
         if (
             cookie.Any()
+            && ReferenceEquals(_ssoWebView, sender)
             && hostName is not null
             && cookie.All(c => hostName.Contains(c.Domain) || c.Domain.Contains(hostName))
         )
