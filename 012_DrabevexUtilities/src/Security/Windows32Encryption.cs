@@ -55,7 +55,7 @@ public static class Windows32Encryption
     [DllImport("Crypt32.dll", SetLastError = true, CharSet = CharSet.Auto)]
     private static extern bool CryptUnprotectData(
         ref DataBlob pDataIn,
-        StringBuilder ppszDataDescr,
+        out IntPtr ppszDataDescr,
         ref DataBlob pOptionalEntropy,
         IntPtr pvReserved,
         IntPtr pPromptStruct,
@@ -172,7 +172,7 @@ public static class Windows32Encryption
         var dataIn = new DataBlob();
         var dataOut = new DataBlob();
         var optionalEntropyBlob = new DataBlob();
-        var descriptionBuilder = new StringBuilder();
+        var descriptionPtr = IntPtr.Zero;
 
         try
         {
@@ -187,7 +187,7 @@ public static class Windows32Encryption
                 Marshal.Copy(optionalEntropy, 0, optionalEntropyBlob.pbData, optionalEntropy.Length);
             }
 
-            if (!CryptUnprotectData(ref dataIn, descriptionBuilder, ref optionalEntropyBlob, IntPtr.Zero, IntPtr.Zero, 0,
+            if (!CryptUnprotectData(ref dataIn, out descriptionPtr, ref optionalEntropyBlob, IntPtr.Zero, IntPtr.Zero, 0,
                     ref dataOut))
             {
                 int error = Marshal.GetLastWin32Error();
@@ -198,7 +198,7 @@ public static class Windows32Encryption
             Marshal.Copy(dataOut.pbData, returnValue, 0, dataOut.cbData);
             // description is assigned only on success; on failure the method throws instead of
             // returning.
-            description = descriptionBuilder.ToString();
+            description = Marshal.PtrToStringUni(descriptionPtr) ?? string.Empty;
             return returnValue;
         }
         finally
@@ -216,6 +216,11 @@ public static class Windows32Encryption
             if (dataOut.pbData != IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(dataOut.pbData);
+            }
+
+            if (descriptionPtr != IntPtr.Zero)
+            {
+                Marshal.FreeHGlobal(descriptionPtr);
             }
         }
     }
