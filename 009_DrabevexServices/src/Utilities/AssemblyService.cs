@@ -27,7 +27,8 @@ public class AssemblyService : IAssemblyService
     }
     catch (Exception)
     {
-      Debugger.Break();
+      if (Debugger.IsAttached)
+        Debugger.Break();
       return "0.0.0.0";
     }
   }
@@ -41,7 +42,8 @@ public class AssemblyService : IAssemblyService
     }
     catch (Exception)
     {
-      Debugger.Break();
+      if (Debugger.IsAttached)
+        Debugger.Break();
       return "Unknown AG";
     }
   }
@@ -55,7 +57,8 @@ public class AssemblyService : IAssemblyService
     }
     catch (Exception)
     {
-      Debugger.Break();
+      if (Debugger.IsAttached)
+        Debugger.Break();
       return "No Copyright";
     }
   }
@@ -74,7 +77,8 @@ public class AssemblyService : IAssemblyService
     }
     catch (Exception)
     {
-      Debugger.Break();
+      if (Debugger.IsAttached)
+        Debugger.Break();
       return "DEFAULT-GITCOMMIT_SHORT_SHA";
     }
   }
