@@ -4,7 +4,7 @@ using Drabevex.Contracts.Services;
 
 namespace Drabevex.Services.Utilities;
 
-public class FileInfoWrapper : IFileInfoWrapper
+public partial class FileInfoWrapper : IFileInfoWrapper
 {
   private readonly FileInfo _fileInfo;
 
