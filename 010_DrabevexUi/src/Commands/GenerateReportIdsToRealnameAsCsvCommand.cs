@@ -73,7 +73,7 @@ namespace Drabevex.Ui.Commands
                                header,
                                data,
                                filePath,
-                               async (string o, string content, System.Text.Encoding encoding) => { await File.WriteAllTextAsync(o, content, System.Text.Encoding.UTF8); },
+                               async (string filePath, string content, System.Text.Encoding encoding) => { await File.WriteAllTextAsync(filePath, content, System.Text.Encoding.UTF8); },
                                ',');
 
                            logger.LogInformation("... generate CSV report for ids and realname was written to '{File}'.", filePath);

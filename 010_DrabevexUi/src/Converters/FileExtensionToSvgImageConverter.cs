@@ -51,12 +51,12 @@ public class FileExtensionToSvgImageConverter : IValueConverter
         }
 
         // The cast throws if the key resolves to something that is not an SvgImageSource.
-        SvgImageSource deliver = (SvgImageSource)GetResourceByKey(fileName)!;
+        SvgImageSource image = (SvgImageSource)GetResourceByKey(fileName)!;
 
         // Cached under the unmodified file name, so names differing only in case are stored twice.
-        ImageCache.Add(fileName, deliver);
+        ImageCache.Add(fileName, image);
 
-        return deliver;
+        return image;
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, string language)

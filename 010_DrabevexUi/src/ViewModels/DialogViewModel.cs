@@ -14,7 +14,7 @@ public partial class DialogViewModel : INotifyPropertyChanged
     private readonly string _expectedConfirmText = LocalizationResourceManager.GetL10NString(TranslationKeysAsEnum.CONFIRMATIONDIALOG_DANGERZONE_CONFIRMTEXT);
     private string _headline = string.Empty;
     private string _content = string.Empty;
-    private bool _showDangerZoneVisible = false;
+    private bool _isDangerZoneVisible = false;
     private string _dangerConfirmText = string.Empty;
     private bool _isBusy = false;
     private DialogResult _dialogResult;
@@ -80,10 +80,10 @@ public partial class DialogViewModel : INotifyPropertyChanged
     
     public bool IsDangerZoneVisible
     {
-        get => _showDangerZoneVisible;
+        get => _isDangerZoneVisible;
         set 
         { 
-            SetProperty(ref _showDangerZoneVisible, value);
+            SetProperty(ref _isDangerZoneVisible, value);
             OnPropertyChanged(nameof(AreButtonsEnabled));
         }
     }
@@ -102,7 +102,7 @@ public partial class DialogViewModel : INotifyPropertyChanged
     /// Buttons are enabled when there is no danger zone, or when the typed text matches the
     /// expected word.
     /// </summary>
-    public bool AreButtonsEnabled => !_showDangerZoneVisible || _dangerConfirmText == _expectedConfirmText;
+    public bool AreButtonsEnabled => !_isDangerZoneVisible || _dangerConfirmText == _expectedConfirmText;
     
     public bool IsBusy
     {

@@ -114,10 +114,10 @@ public abstract class BaseWindow : Window, IWindow
         }
 
         // BaseMainContainer must be assigned before this call; no null check guards it here.
-        this.BaseMainContainer.RequestedTheme = SetUiTheme(currentUiTheme);
+        this.BaseMainContainer.RequestedTheme = ToElementTheme(currentUiTheme);
     }
 
-    private static ElementTheme SetUiTheme(UiThemeMode themeMode)
+    private static ElementTheme ToElementTheme(UiThemeMode themeMode)
     {
         // High contrast is drawn by the system over the default theme; any other unknown value
         // throws rather than falling back to a theme.
