@@ -109,8 +109,8 @@ public abstract class BaseWindow : Window, IWindow
         // the system colours stay and only the content theme changes.
         if (Application.Current.Resources.TryGetValue("DrabevexColorSecondary", out var value) && value is Color color)
         {
-            this.AppWindow.TitleBar.BackgroundColor = Color.FromArgb(color.A, color.R, color.G, color.B);
-            this.AppWindow.TitleBar.ButtonBackgroundColor = Color.FromArgb(color.A, color.R, color.G, color.B);
+            this.AppWindow.TitleBar.BackgroundColor = color;
+            this.AppWindow.TitleBar.ButtonBackgroundColor = color;
         }
 
         // BaseMainContainer must be assigned before this call; no null check guards it here.
