@@ -22,11 +22,9 @@ public static class Program
         // The benchmark switch is read from the raw arguments before anything else, so timing can
         // be enabled for any command.
         var doBenchmarkLogging = args.Length != 0 && args.Contains("--benchmark");
-        var listOfArgs = new List<string>();
         // Removes every occurrence of the benchmark switch, so neither the minimal-mode check nor
         // the command parser ever sees it.
-        listOfArgs.AddRange(args.Where(itm => itm != "--benchmark"));
-        args = listOfArgs.ToArray();
+        args = args.Where(itm => itm != "--benchmark").ToArray();
         // The callback runs when the stopwatch is disposed at the end of the using block, after
         // Run has returned, so the reported total covers host building and the command itself.
         using (var sw = Drabevex.Utilities.System.StopWatcher.Create((s, ev, e) =>

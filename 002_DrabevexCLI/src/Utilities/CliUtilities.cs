@@ -13,13 +13,13 @@ public static class CliUtilities
     {
         var props = GetOptionAttributeArgsArray<T>();
         var listOfArgs = new List<string>(args);
-        foreach (var (_, itemType, insideCommand, outsideCommand) in props)
+        foreach (var (_, itemType, shortName, longName) in props)
         {
             var arr = new List<string>();
-            if (!string.IsNullOrEmpty(insideCommand))
-                arr.Add(insideCommand);
-            if (!string.IsNullOrEmpty(outsideCommand))
-                arr.Add(outsideCommand);
+            if (!string.IsNullOrEmpty(shortName))
+                arr.Add(shortName);
+            if (!string.IsNullOrEmpty(longName))
+                arr.Add(longName);
 
             foreach (var itemCommand in arr)
             {
@@ -41,9 +41,9 @@ public static class CliUtilities
     /// Short names get one dash and long names two; a missing name becomes an empty string, which
     /// RemoveParsedArgs skips.
     /// </summary>
-    public static (string instance, Type type, string shortName, string longName)[] GetOptionAttributeArgsArray<T>()
+    public static (string propertyName, Type type, string shortName, string longName)[] GetOptionAttributeArgsArray<T>()
     {
-        var outputProps = new List<(string instance, Type type, string shortName, string longName)>();
+        var outputProps = new List<(string propertyName, Type type, string shortName, string longName)>();
 
         var props = GetPropertiesWithAttribute<T, OptionAttribute>();
         foreach (var propertyInfo in props)
@@ -57,10 +57,8 @@ public static class CliUtilities
                     string.IsNullOrEmpty(attr.LongName) ? string.Empty : "--" + attr.LongName));
         }
 
-        var outArray = new List<(string instance, Type type, string shortName, string longName)>();
         // Sorted by property name so the result order does not depend on reflection order.
-        outArray.AddRange(outputProps.OrderBy(p => p.instance));
-        return outArray.ToArray();
+        return outputProps.OrderBy(p => p.propertyName).ToArray();
     }
 
     private static IEnumerable<PropertyInfo> GetPropertiesWithAttribute<TClass, TAttribute>()
