@@ -201,7 +201,7 @@ namespace Drabevex.Api.Services
         private void CreatePostRequestWithStreamContent(HttpContent httpContent, string hostName, string endpoint, HttpRequestMessage request)
         {
             request.Content = httpContent;
-            request.Method = new(HttpMethod.Post.Method);
+            request.Method = HttpMethod.Post;
             request.Headers.Accept.Add(HttpRequestHelper.GetAcceptHeaderMediaType(endpoint));
 
             SetupRequestMessage(hostName, endpoint, request);
@@ -209,7 +209,7 @@ namespace Drabevex.Api.Services
 
         private void CreateGetRequestWithStreamContent(string hostName, string endpoint, HttpRequestMessage request)
         {
-            request.Method = new(HttpMethod.Get.Method);
+            request.Method = HttpMethod.Get;
             request.Headers.Accept.Add(HttpRequestHelper.GetAcceptHeaderMediaType(endpoint));
 
             SetupRequestMessage(hostName, endpoint, request);
@@ -217,7 +217,7 @@ namespace Drabevex.Api.Services
 
         private void CreateGetRequestWithJsonContent(string hostName, string endpoint, HttpRequestMessage request)
         {
-            request.Method = new(HttpMethod.Get.Method);
+            request.Method = HttpMethod.Get;
             request.Headers.Accept.Add(HttpRequestHelper.GetAcceptHeaderMediaType(endpoint));
 
             SetupRequestMessage(hostName, endpoint, request);
@@ -233,7 +233,7 @@ namespace Drabevex.Api.Services
 
         private void CreatePostRequestWithoutContent(string hostName, string endpoint, HttpRequestMessage request)
         {
-            request.Method = new(HttpMethod.Post.Method);
+            request.Method = HttpMethod.Post;
             request.Headers.Accept.Add(HttpRequestHelper.GetAcceptHeaderMediaType(endpoint));
 
             SetupRequestMessage(hostName, endpoint, request);
@@ -260,7 +260,7 @@ namespace Drabevex.Api.Services
             StringBuilder urlBuilder = new();
             if (!string.IsNullOrEmpty(hostName))
             {
-                urlBuilder.Append($"{hostName.HostnameToServerUrl()}");
+                urlBuilder.Append(hostName.HostnameToServerUrl());
             }
             urlBuilder.Append(endpoint);
 

@@ -3,6 +3,7 @@ using Drabevex.Api.ApiPublic.ErrorHelper;
 using Drabevex.Api.ApiPublic.Enums;
 using Drabevex.Api.ApiUi;
 using Drabevex.Api.ErrorHandling;
+using Drabevex.Contracts.Constants;
 using Drabevex.Contracts.Enums;
 using Drabevex.Contracts.Models;
 using Drabevex.Contracts.Services;
@@ -44,12 +45,12 @@ namespace Drabevex.Api.Services
                     AppId = APP_ID_FOR_PUBLIC_API
                 };
 
-                var performApiCall = await newConnection.ApiRequestHandler.SendRequestWithInputData<LoginCredentials, UserInfo>(
+                var userInfo = await newConnection.ApiRequestHandler.SendRequestWithInputData<LoginCredentials, UserInfo>(
                     credentials, newConnection.DrabevexHostKey.HostName, "/api/authentication/token", ct);
 
                 // A null user-info response is turned into an exception so the generic catch
                 // reports NotSuccessful rather than Successful.
-                if (performApiCall == null)
+                if (userInfo == null)
                 {
                     throw new InvalidOperationException($"Login not successful for server {newConnection.DrabevexHostKey.HostName}.");
                 }
@@ -91,10 +92,10 @@ namespace Drabevex.Api.Services
                     VerifyToken = verificationCode
                 };
 
-                var performApiCall = await connection.ApiRequestHandler.SendRequestWithInputData<LoginCredentialsWith2FA, UserInfo>(
+                var userInfo = await connection.ApiRequestHandler.SendRequestWithInputData<LoginCredentialsWith2FA, UserInfo>(
                     credentials, connection.DrabevexHostKey.HostName, "/api/authentication/token", ct);
 
-                if (performApiCall == null)
+                if (userInfo == null)
                 {
                     throw new InvalidOperationException($"Login not successful for server {connection.DrabevexHostKey.HostName}.");
                 }
@@ -118,10 +119,8 @@ namespace Drabevex.Api.Services
         {
             try
             {
-                var performApiCall = await connection.ApiRequestHandler.SendRequestWithoutInputData<bool>(
+                return await connection.ApiRequestHandler.SendRequestWithoutInputData<bool>(
                     connection.DrabevexHostKey.HostName, "/uiapi/AccountsAPI/v1/rest/sms/resend", ct);
-
-                return performApiCall;
             }
             catch (Exception ex)
             {
@@ -646,7 +645,7 @@ namespace Drabevex.Api.Services
             string serverRenamePattern = @"^" + Regex.Escape(baseNameWithoutExt) + @"(\(\d+\))?" + Regex.Escape(extension) + @"$";
             // The one-second match timeout bounds regex evaluation; a timeout throws
             // RegexMatchTimeoutException.
-            return Regex.IsMatch(filename, serverRenamePattern, RegexOptions.IgnoreCase, TimeSpan.FromMilliseconds(1000));
+            return Regex.IsMatch(filename, serverRenamePattern, RegexOptions.IgnoreCase, ApplicationConstants.DEFAULT_REGEX_TIMEOUT);
         }
         #endregion
 

@@ -140,9 +140,9 @@ internal static class ApiResponseMapper
     /// Case-sensitive match on enum names; a null or unknown name gives UNDEFINED. A numeric string
     /// also parses.
     /// </summary>
-    private static LoginValidationType GetValidationTypeFromTypeName(string tryParsePublic)
+    private static LoginValidationType GetValidationTypeFromTypeName(string typeName)
     {
-        if (Enum.TryParse(tryParsePublic, out LoginValidationType type))
+        if (Enum.TryParse(typeName, out LoginValidationType type))
         {
             return type;
         }
