@@ -145,8 +145,7 @@ public class AuthenticationService : IAuthenticationService
             else
             {
                 _logger.LogInformation("User config is null for server {HostName} after successful login.", newConnection.DrabevexHostKey.HostName);
-                var notSuccessfulResult = CreateNotSuccessfulResult(newConnection.DrabevexHostKey, LoginResultRestApi.Unexpected);
-                return notSuccessfulResult;
+                return CreateNotSuccessfulResult(newConnection.DrabevexHostKey, LoginResultRestApi.Unexpected);
 
             }
         }

@@ -112,8 +112,7 @@ public class CreateNewContentOnServerService(
         {
             List<UploadModel> filesToUpload = await CreateUploadModels(box, fullLocalPaths, ct);
 
-            bool success = await uploadService.UploadAllFiles(filesToUpload, ct);
-            return success;
+            return await uploadService.UploadAllFiles(filesToUpload, ct);
         }
         catch (OperationCanceledException)
         {

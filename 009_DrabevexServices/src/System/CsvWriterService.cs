@@ -78,7 +78,6 @@ public class CsvWriterService : ICsvWriterService
 			return cell;
 		}
 
-		var replace = "\"" + cell.Replace("\"", "\"\"") + "\"";
-		return replace;
+		return "\"" + cell.Replace("\"", "\"\"") + "\"";
 	}
 }

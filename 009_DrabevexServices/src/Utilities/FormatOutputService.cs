@@ -55,7 +55,6 @@ public static class FormatOutputService
       sb.AppendLine();
     }
 
-    var outputString = sb.ToString();
-    return outputString;
+    return sb.ToString();
   }
 }
