@@ -169,11 +169,11 @@ namespace PT_Shared
                         {
                             if (registryKey != null)
                             {
-                                object defaultSyncFolder = registryKey.GetValue(key);
-                                if (defaultSyncFolder != null)
+                                object registryValue = registryKey.GetValue(key);
+                                if (registryValue != null)
                                 {
                                     value = new MsiInstallerRegKey(registryKey.Name, registryKey.View,
-                                        defaultSyncFolder);
+                                        registryValue);
                                 }
                             }
                         }
@@ -200,10 +200,10 @@ namespace PT_Shared
                 {
                     if (registryKeyCUS != null)
                     {
-                        object defaultSyncFolder = registryKeyCUS.GetValue(key);
-                        if (defaultSyncFolder != null)
+                        object registryValue = registryKeyCUS.GetValue(key);
+                        if (registryValue != null)
                         {
-                            value = new MsiInstallerRegKey(registryKeyCUS.Name, registryKeyCUS.View, defaultSyncFolder);
+                            value = new MsiInstallerRegKey(registryKeyCUS.Name, registryKeyCUS.View, registryValue);
                         }
                     }
                 }
@@ -215,10 +215,10 @@ namespace PT_Shared
                 {
                     if (registryKeyCUS != null)
                     {
-                        object defaultSyncFolder = registryKeyCUS.GetValue(key);
-                        if (defaultSyncFolder != null)
+                        object registryValue = registryKeyCUS.GetValue(key);
+                        if (registryValue != null)
                         {
-                            value = new MsiInstallerRegKey(registryKeyCUS.Name, registryKeyCUS.View, defaultSyncFolder);
+                            value = new MsiInstallerRegKey(registryKeyCUS.Name, registryKeyCUS.View, registryValue);
                         }
                     }
                 }
@@ -396,10 +396,10 @@ namespace PT_Shared
         {
             get
             {
-                MsiInstallerRegKey SSOenabled = OpenRegKeyForRead(PT_WinRegistry.regKeySSOtype);
-                if (SSOenabled != null && SSOenabled.Value != null)
+                MsiInstallerRegKey ssoType = OpenRegKeyForRead(PT_WinRegistry.regKeySSOtype);
+                if (ssoType != null && ssoType.Value != null)
                 {
-                    return (string)SSOenabled.Value;
+                    return (string)ssoType.Value;
                 }
 
                 return "SSO";
@@ -410,10 +410,10 @@ namespace PT_Shared
         {
             get
             {
-                MsiInstallerRegKey SSOenabled = OpenRegKeyForRead(PT_WinRegistry.regKeySSOurl);
-                if (SSOenabled != null && SSOenabled.Value != null)
+                MsiInstallerRegKey ssoUrl = OpenRegKeyForRead(PT_WinRegistry.regKeySSOurl);
+                if (ssoUrl != null && ssoUrl.Value != null)
                 {
-                    return (string)SSOenabled.Value;
+                    return (string)ssoUrl.Value;
                 }
 
                 return String.Empty;
@@ -426,8 +426,7 @@ namespace PT_Shared
         /// </summary>
         internal static RegistryKey OpenRegistryKeyCurrentUserAutoStart()
         {
-            var rkApp = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            return rkApp;
+            return Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
         }
         
         /// <summary>

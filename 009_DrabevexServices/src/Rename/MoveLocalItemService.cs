@@ -37,12 +37,12 @@ public class MoveLocalItemService : IMoveLocalItemService
         }
         
         // The identifier encodes the host key and the server item ID.
-        var (ikey, itemId) = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(identifier);
+        var (hostKey, itemId) = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(identifier);
         
-        if (!await AuthenticationCoordinatorService.EnsureAuthentication(ikey, CancellationToken.None))
+        if (!await AuthenticationCoordinatorService.EnsureAuthentication(hostKey, CancellationToken.None))
         {
             throw new InvalidOperationException(
-                $"User {ikey.UserId} is not logged to server {ikey.HostName}, rename could not be executed for item {itemId}!");
+                $"User {hostKey.UserId} is not logged to server {hostKey.HostName}, rename could not be executed for item {itemId}!");
         }
 
         // The target parent must be a known server folder, so moving directly into a box root is
@@ -56,7 +56,7 @@ public class MoveLocalItemService : IMoveLocalItemService
         }
         // A false return from the API is turned into an exception so the caller blocks the local
         // move.
-        if (!await RestApiService.MoveItem(ikey, boxId, itemId, targetItemId, CancellationToken.None))
+        if (!await RestApiService.MoveItem(hostKey, boxId, itemId, targetItemId, CancellationToken.None))
         {
             throw new InvalidOperationException(
                 $"Api request failed for moving item {identifier} to parent id {targetItemId}");

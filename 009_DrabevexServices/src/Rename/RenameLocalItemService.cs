@@ -38,17 +38,17 @@ public class RenameLocalItemService : IRenameLocalItemService
                 "Unable to get filename.");
         }
 
-        var (ikey, itemId) = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(identifier);
+        var (hostKey, itemId) = PlaceHolderIdentifierUtilities.GetDrabevexInfoFromPlaceholderItem(identifier);
         // Check server connection
-        if (!await AuthenticationCoordinatorService.EnsureAuthentication(ikey, CancellationToken.None))
+        if (!await AuthenticationCoordinatorService.EnsureAuthentication(hostKey, CancellationToken.None))
         {
             throw new InvalidOperationException(
-                $"User {ikey.UserId} is not logged to server {ikey.HostName}, rename could not be executed for item {itemId}!");
+                $"User {hostKey.UserId} is not logged to server {hostKey.HostName}, rename could not be executed for item {itemId}!");
         }
 
         // Since rename on server also is implemented via update, the fingerprint information is not used, because update is naive:
         // It does no smart checks for concurrency. The last update wins.
-        if (!await RestApiService.RenameItem(ikey, boxId, itemId, newName, CancellationToken.None))
+        if (!await RestApiService.RenameItem(hostKey, boxId, itemId, newName, CancellationToken.None))
         {
             throw new InvalidOperationException("Rename of placeholder " + identifier + " inside sync-root failed!");
         }

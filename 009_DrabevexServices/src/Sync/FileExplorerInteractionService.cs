@@ -140,15 +140,15 @@ public class FileExplorerInteractionService : IFileExplorerInteractionService
                 accessDeniedExceptions.AddRange(accessDenied);
             }
         }
-        catch (UnauthorizedAccessException dirNotFound)
+        catch (UnauthorizedAccessException ex)
         {
             // Outside the debugger the path is left out of the description, so the collected
             // messages carry no local path.
-            accessDeniedExceptions.Add((dirNotFound, Debugger.IsAttached ? $"Access denied to '{path}'!" : $"Access denied to a file or folder: {dirNotFound.GetType().Name}!"));
+            accessDeniedExceptions.Add((ex, Debugger.IsAttached ? $"Access denied to '{path}'!" : $"Access denied to a file or folder: {ex.GetType().Name}!"));
         }
-        catch (Exception dirNotFound)
+        catch (Exception ex)
         {
-            accessDeniedExceptions.Add((dirNotFound, Debugger.IsAttached ? $"Error accessing '{path}': {dirNotFound.Message}" : $"Error accessing a file or folder: {dirNotFound.GetType().Name}!"));
+            accessDeniedExceptions.Add((ex, Debugger.IsAttached ? $"Error accessing '{path}': {ex.Message}" : $"Error accessing a file or folder: {ex.GetType().Name}!"));
         }
 
 

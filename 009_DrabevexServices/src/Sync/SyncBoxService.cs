@@ -16,7 +16,7 @@ public class SyncBoxService : ISyncBoxService
     private readonly IDrabevexDbAccessService _dbAccessService;
     private readonly IRestApiService _restApiService;
     private readonly IPlaceholderManagerService _placeholderManagerService;
-    private readonly ISyncLocalContentWithServerService _createNewContentOnServerService;
+    private readonly ISyncLocalContentWithServerService _syncLocalContentWithServerService;
     private readonly ISyncSinglePlaceholderService _syncSinglePlaceholderService;
     private readonly IDeleteLocalDataService _deleteLocalDataService;
     private readonly ISyncErrorStateService _syncErrorStateService;
@@ -27,7 +27,7 @@ public class SyncBoxService : ISyncBoxService
         IDrabevexDbAccessService dbAccessService,
         IRestApiService restApiService,
         IPlaceholderManagerService placeholderManagerService,
-        ISyncLocalContentWithServerService createNewContentOnServerService,
+        ISyncLocalContentWithServerService syncLocalContentWithServerService,
         ISyncSinglePlaceholderService syncSinglePlaceholderService,
         IDeleteLocalDataService deleteLocalDataService,
         ISyncErrorStateService syncErrorStateService,
@@ -38,7 +38,7 @@ public class SyncBoxService : ISyncBoxService
         _dbAccessService = dbAccessService;
         _restApiService = restApiService;
         _placeholderManagerService = placeholderManagerService;
-        _createNewContentOnServerService = createNewContentOnServerService;
+        _syncLocalContentWithServerService = syncLocalContentWithServerService;
         _syncSinglePlaceholderService = syncSinglePlaceholderService;
         _deleteLocalDataService = deleteLocalDataService;
         _syncErrorStateService = syncErrorStateService;
@@ -57,7 +57,7 @@ public class SyncBoxService : ISyncBoxService
 
             // Local content is pushed before the server tree is read, so the listing fetched later
             // already includes what was created here.
-            if (!await _createNewContentOnServerService.CreateNewContentForBoxOnServer(box, ct)
+            if (!await _syncLocalContentWithServerService.CreateNewContentForBoxOnServer(box, ct)
                     .ConfigureAwait(false))
             {
                 return false;

@@ -148,6 +148,6 @@ public class SyncSelectedBoxesService : ISyncSelectedBoxesService
     private static BoxModel? ItemFromList(BoxModel item, IEnumerable<BoxModel> items)
     {
         // Names are not compared, so a box renamed on the server matches its local entry.
-        return items.FirstOrDefault(sameBoxNames => item.DrabevexId == sameBoxNames.DrabevexId && item.DrabevexHostKey.UserId == sameBoxNames.DrabevexHostKey.UserId && item.DrabevexHostKey.HostName == sameBoxNames.DrabevexHostKey.HostName);
+        return items.FirstOrDefault(listItem => item.DrabevexId == listItem.DrabevexId && item.DrabevexHostKey.UserId == listItem.DrabevexHostKey.UserId && item.DrabevexHostKey.HostName == listItem.DrabevexHostKey.HostName);
     }
 }

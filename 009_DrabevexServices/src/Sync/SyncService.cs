@@ -32,7 +32,7 @@ public class SyncService : ISyncService, IAppStateContributor
         ISyncTaskService syncTaskService,
         IAppSettingsService appSettingsService,
         IFileContentUpdateService fileContentUpdateService,
-        ISyncLocalContentWithServerService createNewContentOnServerService,
+        ISyncLocalContentWithServerService syncLocalContentWithServerService,
         ICancellationTokenSourceFactory cancellationTokenSourceFactory
     )
     {
@@ -40,7 +40,7 @@ public class SyncService : ISyncService, IAppStateContributor
         _syncTaskService = syncTaskService;
         _appSettingsService = appSettingsService;
         _fileContentUpdateService = fileContentUpdateService;
-        _syncLocalContentWithServerService = createNewContentOnServerService;
+        _syncLocalContentWithServerService = syncLocalContentWithServerService;
         _cancellationTokenSourceFactory = cancellationTokenSourceFactory;
 
         _syncLock = new object();

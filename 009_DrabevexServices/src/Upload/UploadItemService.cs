@@ -33,18 +33,18 @@ public class UploadItemService : IUploadItemService
 		{
 			// Conflict resolution is Error, so an existing name on the server fails the upload
 			// instead of overwriting or renaming.
-			var existingFileModel = await _restApiService.Upload(uploadModel.HostKey, uploadModel.BoxId, uploadModel.ParentId, uploadModel.LocalFilePath, UploadConflictResolution.Error, ct);
+			var uploadedFile = await _restApiService.Upload(uploadModel.HostKey, uploadModel.BoxId, uploadModel.ParentId, uploadModel.LocalFilePath, UploadConflictResolution.Error, ct);
 			// A null result is treated as a failed upload and rethrown, so the caller marks the
 			// item Failed.
-			if (existingFileModel is null)
+			if (uploadedFile is null)
 			{
 				throw new InvalidOperationException($"New file could not be uploaded to server {uploadModel.HostKey.HostName} in parent folder with id {uploadModel.ParentId}.");
 			}
 
 			// The database row is written before the placeholder sync, which works from the
 			// returned server model.
-			await _drabevexDbAccessService.InsertOrUpdateFiles([existingFileModel]);
-			await _syncSinglePlaceholderService.SyncFilePlaceHolderForNewFile(existingFileModel, uploadModel.LocalFilePath,
+			await _drabevexDbAccessService.InsertOrUpdateFiles([uploadedFile]);
+			await _syncSinglePlaceholderService.SyncFilePlaceHolderForNewFile(uploadedFile, uploadModel.LocalFilePath,
 				GetRelativeParentFolderPath(uploadModel.LocalFilePath));
 		}
 		catch (OperationCanceledException)
