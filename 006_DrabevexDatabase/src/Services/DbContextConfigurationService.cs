@@ -19,9 +19,7 @@ public class DbContextConfigurationService(IBrandingService brandingService, IEn
     public string GetDbDirectoryPath()
     {
         // Directory may not exist yet, especially on first run.
-        string dbDirectoryPath = _dbDirectoryPath;
-
-        return dbDirectoryPath;
+        return _dbDirectoryPath;
     }
 
     /// <summary>

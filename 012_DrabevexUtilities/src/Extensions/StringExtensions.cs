@@ -30,9 +30,7 @@ public static class StringExtensions
             throw new InvalidCastException($"{serverUrl} is empty or not a valid uri!");
         }
 
-        var hostname = uri!.Host;
-
-        return hostname;
+        return uri!.Host;
     }
 
     /// <summary>

@@ -30,8 +30,8 @@ public class Pluralizer
         if (amount == 0) s = Zero;
         else if (amount == 1) s = One;
         else if (amount == 2) s = Two;
-        else if (amount >= 3 && amount <= 12) s = Few;
-        else if (amount >= 13) s = Many;
+        else if (amount >= PluralizerConfiguration.Few_Min && amount <= PluralizerConfiguration.Few_Max) s = Few;
+        else if (amount > PluralizerConfiguration.Few_Max) s = Many;
 
         // An empty form counts as missing, just like null.
         if (string.IsNullOrEmpty(s))   // Fall back to Other when no specific form is given

@@ -4,7 +4,7 @@ using System.Text;
 namespace Drabevex.Utilities.Security;
 
 /// <summary>
-/// Provides static methods to protect and unprotect data using Windows32Encryption API.
+/// Provides static methods to protect and unprotect data using the Windows CredProtect and Data Protection (DPAPI) APIs.
 /// </summary>
 public static class Windows32Encryption
 {
