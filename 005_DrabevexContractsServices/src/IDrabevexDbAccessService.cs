@@ -59,7 +59,7 @@ public interface IDrabevexDbAccessService
     /// Returns only the direct children of the folder, not deeper levels.
     /// </summary>
     Task<(IEnumerable<FolderModel>, IEnumerable<FileModel>)> GetSubFolderAndFilesOfParentFolder(string drabevexFolderId, DrabevexHostKey drabevexHostKey);
-    Task<IEnumerable<FolderModel>> GetAllFoldersFoxBox(string drabevexBoxId, DrabevexHostKey drabevexHostKey);
+    Task<IEnumerable<FolderModel>> GetAllFoldersForBox(string drabevexBoxId, DrabevexHostKey drabevexHostKey);
     Task InsertOrUpdateFolders(IEnumerable<FolderModel> folderModels);
     Task DeleteFolders(IEnumerable<FolderModel> folderModels);
 

@@ -160,14 +160,14 @@ public class DbContextDrabevex(ILogger? logger, IDbContextConfigurationService c
             }.ToFrozenDictionary();
 
             // Add migration work only if we have a handler for this migration
-            if (!migrationWorkMap.TryGetValue(migrationName, out var doMigrationsRecursivelyNextFunction))
+            if (!migrationWorkMap.TryGetValue(migrationName, out var postMigrationWork))
             {
                 // Unknown migrations are logged and skipped rather than failing the run.
                 _logger?.LogWarning("Post Migration - not found for {MigrationName}", migrationName);
-                doMigrationsRecursivelyNextFunction = () => { };
+                postMigrationWork = () => { };
             }
 
-            doMigrationsRecursivelyNextFunction.Invoke();
+            postMigrationWork.Invoke();
 
             _logger?.LogInformation("Post Migration \\\\\\: {MigrationName}", migrationName);
 
@@ -276,15 +276,15 @@ public class DbContextDrabevex(ILogger? logger, IDbContextConfigurationService c
         {
             // EF-migration failed to set the default value for all columns, so need to do it here
 
-            using SqliteCommand commandSelect_Boxes = connection.CreateCommand();
-            commandSelect_Boxes.Transaction = transaction;
-            commandSelect_Boxes.CommandText = $"""
+            using SqliteCommand commandUpdate_Boxes = connection.CreateCommand();
+            commandUpdate_Boxes.Transaction = transaction;
+            commandUpdate_Boxes.CommandText = $"""
 
                     UPDATE Boxes
                     SET {nameof(BoxEntity.SelectedForSync)} = @{nameof(BoxEntity.SelectedForSync)}
                     """;
-            commandSelect_Boxes.Parameters.AddWithValue($"@{nameof(BoxEntity.SelectedForSync)}", true);
-            commandSelect_Boxes.ExecuteNonQuery();
+            commandUpdate_Boxes.Parameters.AddWithValue($"@{nameof(BoxEntity.SelectedForSync)}", true);
+            commandUpdate_Boxes.ExecuteNonQuery();
         });
     }
 

@@ -128,7 +128,7 @@ public class DrabevexDbAccessService(ILogger logger, IServiceScopeFactory servic
             return (folders.ToModels().ToList(), files.ToModels().ToList());
         });
 
-    public Task<IEnumerable<FolderModel>> GetAllFoldersFoxBox(string drabevexBoxId, DrabevexHostKey drabevexHostKey) =>
+    public Task<IEnumerable<FolderModel>> GetAllFoldersForBox(string drabevexBoxId, DrabevexHostKey drabevexHostKey) =>
         Read<IEnumerable<FolderModel>>(async context => (await context.Folders
             .Where(f => f.HostName == drabevexHostKey.HostName && f.UserId == drabevexHostKey.UserId && f.DrabevexBoxId == drabevexBoxId)
             .ToListAsync()).ToModels().ToList());

@@ -27,27 +27,27 @@ public class ConvertToPlaceholderService : IConvertToPlaceholderService
     public bool ConvertLocalItemToPlaceholder(string path, string identifier)
     {
         using var identifierMemoryHandle = new SafeCoTaskMemString(identifier, CharSet.Unicode);
-        SafeHCFFILE? fileHandleSave = null;
+        SafeHCFFILE? fileHandle = null;
 
         try
         {
             // The exclusive oplock handle keeps other writers out while the file is converted.
-            var opened = CldApi.CfOpenFileWithOplock(path, CF_OPEN_FILE_FLAGS.CF_OPEN_FILE_FLAG_EXCLUSIVE, out fileHandleSave);
+            var opened = CldApi.CfOpenFileWithOplock(path, CF_OPEN_FILE_FLAGS.CF_OPEN_FILE_FLAG_EXCLUSIVE, out fileHandle);
 
             if (opened.Succeeded)
             {
                 // The protected handle has to be referenced before its Win32 handle is taken, and
                 // released after the conversion, whether or not it succeeded.
-                CldApi.CfReferenceProtectedHandle(fileHandleSave);
+                CldApi.CfReferenceProtectedHandle(fileHandle);
 
                 var hrConvert = CldApi.CfConvertToPlaceholder(
-                    CldApi.CfGetWin32HandleFromProtectedHandle(fileHandleSave),
+                    CldApi.CfGetWin32HandleFromProtectedHandle(fileHandle),
                     identifierMemoryHandle,
                     (uint)identifierMemoryHandle.Size,
                     CF_CONVERT_FLAGS.CF_CONVERT_FLAG_MARK_IN_SYNC,
                     out var _);
 
-                CldApi.CfReleaseProtectedHandle(fileHandleSave);
+                CldApi.CfReleaseProtectedHandle(fileHandle);
 
                 if (!hrConvert.Succeeded)
                 {
@@ -72,7 +72,7 @@ public class ConvertToPlaceholderService : IConvertToPlaceholderService
         finally
         {
             // Runs on every path, including when opening failed and the handle is null.
-            FileHandleUtilities.CloseFileHandle(fileHandleSave);
+            FileHandleUtilities.CloseFileHandle(fileHandle);
         }
     }
 }

@@ -26,7 +26,7 @@ public class PlaceholderHydrationHandler : IPlaceholderHydrationHandler
     public async Task<long> WriteToFileFromStream(Stream stream, string filePath, long expectedFileSize, CancellationToken ct)
     {
         long totalBytesAlreadyRead = 0;
-        using (FileStream sourceStream = new(filePath, FileMode.Create, FileAccess.Write, FileShare.None, BUFFER_SIZE_DOWNLOAD, FileOptions.Asynchronous))
+        using (FileStream targetStream = new(filePath, FileMode.Create, FileAccess.Write, FileShare.None, BUFFER_SIZE_DOWNLOAD, FileOptions.Asynchronous))
         {
             // For files smaller than 4096 bytes the buffer is only as large as the file; an
             // expectedFileSize of 0 gives an empty buffer and the loop never writes.
@@ -44,7 +44,7 @@ public class PlaceholderHydrationHandler : IPlaceholderHydrationHandler
                 // 100%.
                 _transferDataWrapper.UpdateProgressInWindowsExplorerColumn(expectedFileSize, Math.Min(totalBytesAlreadyRead, expectedFileSize));
 
-                await sourceStream.WriteAsync(buffer.AsMemory(0, bytesRead), ct);
+                await targetStream.WriteAsync(buffer.AsMemory(0, bytesRead), ct);
             }
         }
 

@@ -124,7 +124,7 @@ public class UpdatePlaceholderMetadataService(
         // A missing CreatedAt falls back to the current UTC time. The creation, change and
         // last-write times all get that same value; LastAccessTime is left zero.
         var fileTime = (placeholder.CreatedAt ?? DateTime.UtcNow).ToFileTimeStruct();
-        CF_FS_METADATA metadataArray = new CF_FS_METADATA()
+        CF_FS_METADATA metadata = new CF_FS_METADATA()
         {
             BasicInfo = new FILE_BASIC_INFO()
             {
@@ -138,7 +138,7 @@ public class UpdatePlaceholderMetadataService(
             placeholder.Identifier,
             placeholder.RelativePathToTarget,
             metadataFlags,
-            metadataArray);
+            metadata);
     }
 
     /// <inheritdoc />
@@ -148,7 +148,7 @@ public class UpdatePlaceholderMetadataService(
         var metadataFlags = CF_UPDATE_FLAGS.CF_UPDATE_FLAG_NONE;
         var newFileSize = downloadModel.FileSize;
         // Only FileSize is set; BasicInfo stays zeroed.
-        CF_FS_METADATA metadataArray = new CF_FS_METADATA()
+        CF_FS_METADATA metadata = new CF_FS_METADATA()
         {
             FileSize = newFileSize
         };
@@ -157,14 +157,14 @@ public class UpdatePlaceholderMetadataService(
             downloadModel.Identifier,
             downloadModel.RelativeFilePathInSyncRoot,
             metadataFlags,
-            metadataArray);
+            metadata);
     }
 
     private void UpdatePlaceholderProperties(
         string identifier,
         string relativePath,
         CF_UPDATE_FLAGS flags,
-        CF_FS_METADATA metadataArray)
+        CF_FS_METADATA metadata)
     {
         SafeHCFFILE? safeHandle = null;
         try
@@ -185,7 +185,7 @@ public class UpdatePlaceholderMetadataService(
                 // metadata and the identity are replaced.
                 HRESULT hr = CfUpdatePlaceholder(
                         CfGetWin32HandleFromProtectedHandle(safeHandle),
-                        ref metadataArray,
+                        ref metadata,
                         handle,
                         (uint)handle.Size,
                         new CF_FILE_RANGE[0], 0,

@@ -9,11 +9,11 @@ internal static class FileHandleUtilities
     /// Disposes the handle only when it exists and is still open, so calling it twice or with null
     /// does nothing.
     /// </summary>
-    internal static void CloseFileHandle(SafeHCFFILE fileHandleSave)
+    internal static void CloseFileHandle(SafeHCFFILE fileHandle)
     {
-        if (fileHandleSave != null && !fileHandleSave.IsNull && !fileHandleSave.IsClosed)
+        if (fileHandle != null && !fileHandle.IsNull && !fileHandle.IsClosed)
         {
-            fileHandleSave.Dispose();
+            fileHandle.Dispose();
         }
     }
 }

@@ -43,9 +43,9 @@ public class AutoSyncService : IAutoSyncService
 
 	private async Task OnWebSocketReceived(object? sender, ServerNotificationEventArgs args)
 	{
-		_logger.LogInfoWithScope($"Web socket message received. Start sync for box {args.Messsage.BoxId} for host key {args.DrabevexHostKey.HostName}_{args.DrabevexHostKey.UserId}.");
+		_logger.LogInfoWithScope($"Web socket message received. Start sync for box {args.Message.BoxId} for host key {args.DrabevexHostKey.HostName}_{args.DrabevexHostKey.UserId}.");
 
-		await SyncBox(args.DrabevexHostKey, args.Messsage.BoxId);
+		await SyncBox(args.DrabevexHostKey, args.Message.BoxId);
 	}
 	/// <summary>
 	/// Exceptions are logged and swallowed because this runs from event handlers where nothing

@@ -244,7 +244,7 @@ public class SyncBoxService : ISyncBoxService
         DrabevexHostKey drabevexHostKey)
     {
         // check for deleted folders
-        var foldersDeletedOnServer =  (await _dbAccessService.GetAllFoldersFoxBox(boxId, drabevexHostKey).ConfigureAwait(false)).Where(f => ItemFromServerList(f, foldersFromServer) == null).ToList();
+        var foldersDeletedOnServer =  (await _dbAccessService.GetAllFoldersForBox(boxId, drabevexHostKey).ConfigureAwait(false)).Where(f => ItemFromServerList(f, foldersFromServer) == null).ToList();
 
         // The placeholder is removed from disk before its local data, because the identifier is
         // built from the folder model.

@@ -100,7 +100,7 @@ public static class CultureInfoService
 
         List<ICultureInfoObject> items = [
             .. CultureInfoObjectFactory.Generic.Cast<ICultureInfoObject>(),
-            .. arrAvailableTwoLetterISOLanguageName.Select(cisas => GetCultureInfoObject(cisas)).Where(c => c is not null).Cast<ICultureInfoObject>()
+            .. arrAvailableTwoLetterISOLanguageName.Select(languageName => GetCultureInfoObject(languageName)).Where(c => c is not null).Cast<ICultureInfoObject>()
         ];
 
         _supportedCultures = items;

@@ -6,7 +6,7 @@ public static class ImageHelper
     /// Maps icon file names to lowercase extensions without the leading dot; lookup compares
     /// extensions exactly, so every entry must stay lowercase.
     /// </summary>
-    internal static readonly Dictionary<string, IEnumerable<string>> LockupTable = new()
+    internal static readonly Dictionary<string, IEnumerable<string>> LookupTable = new()
     {
         ["accdb.svg"] = new[] { "accdb", "mdb" },
         ["archive.svg"] = new[]
@@ -111,7 +111,7 @@ public static class ImageHelper
                 // If one extension appeared under several icons, the last match in enumeration
                 // order would win; an unknown extension leaves imageName null and falls back to
                 // the generic icon.
-                var result = LockupTable.Where(pair => pair.Value.Contains(ext));
+                var result = LookupTable.Where(pair => pair.Value.Contains(ext));
                 foreach (KeyValuePair<string, IEnumerable<string>> pair in result)
                 {
                     imageName = pair.Key;

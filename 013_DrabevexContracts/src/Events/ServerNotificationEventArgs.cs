@@ -7,10 +7,9 @@ public class ServerNotificationEventArgs : EventArgs
     public ServerNotificationEventArgs(DrabevexHostKey drabevexHostKey, DrabevexWebSocketMessage webSocketMessage)
     {
         DrabevexHostKey = drabevexHostKey;
-        Messsage = webSocketMessage;
+        Message = webSocketMessage;
     }
 
     public DrabevexHostKey DrabevexHostKey { get; }
-    // Spelled with three s as its readers use it.
-    public DrabevexWebSocketMessage Messsage { get; }
+    public DrabevexWebSocketMessage Message { get; }
 }

@@ -100,7 +100,7 @@ public class RestApiServiceTests
         var notified = new TaskCompletionSource<DrabevexWebSocketMessage>(TaskCreationOptions.RunContinuationsAsynchronously);
         h.Get<IWebSocketService>().ServerNotificationReceived += (_, e) =>
         {
-            if (e.DrabevexHostKey == alice) notified.TrySetResult(e.Messsage);
+            if (e.DrabevexHostKey == alice) notified.TrySetResult(e.Message);
             return Task.CompletedTask;
         };
 

@@ -83,7 +83,7 @@ public sealed class DbAccessServiceTests : IAsyncLifetime
         var box = Assert.Single(await _db.GetAllBoxesByServerAndUser(Host));
         Assert.Equal(("Box1 renamed", "root", DateTimeOffset.UnixEpoch.AddDays(1)), (box.Name, box.RootFolderId, box.AccessValidityInterval!.EndAt));
         Assert.Empty(await _db.GetAllBoxesByServerAndUser(OtherHost));
-        Assert.Equal(2, (await _db.GetAllFoldersFoxBox("b1", Host)).Count());
+        Assert.Equal(2, (await _db.GetAllFoldersForBox("b1", Host)).Count());
         Assert.Equal([11L, 20L], (await _db.GetAllFilesByBox("b1", Host)).OrderBy(f => f.DrabevexId).Select(f => f.Size));
 
         var (folders, files) = await _db.GetSubFolderAndFilesOfParentFolder("root", Host);
@@ -195,7 +195,7 @@ public sealed class DbAccessServiceTests : IAsyncLifetime
         Assert.Null(await _db.GetFileByKey(Host, "f1"));
         await _db.DeleteFolders([Folder("sub", "root")]);
         Assert.Empty(await _db.GetAllFilesByBox("b1", Host));
-        Assert.Equal("root", Assert.Single(await _db.GetAllFoldersFoxBox("b1", Host)).DrabevexId);
+        Assert.Equal("root", Assert.Single(await _db.GetAllFoldersForBox("b1", Host)).DrabevexId);
 
         await _db.DeleteBox(Host, "b1");
         Assert.Null(await _db.GetBoxByKey(Host, "b1"));

@@ -4,8 +4,8 @@ using Drabevex.Utilities.System;
 namespace Drabevex.Updater
 {
     using UpdateClient = RenbeVio.Cloud.Interfaces.DataModel.IDrabeVex;
-    using DriverUpdateFileInfoModel = RenbeVio.Cloud.Interfaces.DataModel.UpdateFileInfo;
-    using DriverUpdateResult = RenbeVio.Cloud.Interfaces.DataModel.UpdateResult;
+    using ServiceUpdateFileInfo = RenbeVio.Cloud.Interfaces.DataModel.UpdateFileInfo;
+    using ServiceUpdateResult = RenbeVio.Cloud.Interfaces.DataModel.UpdateResult;
     internal class UpdateClientWrapper : IUpdateClientWrapper
     {
         private readonly UpdateClient _drabevexUpdateClient;
@@ -19,7 +19,7 @@ namespace Drabevex.Updater
             // Calls after Dispose throw, since the client has been released.
             ObjectDisposedException.ThrowIf(_disposed, this);
 
-            var updateResult = _drabevexUpdateClient.GetLatestUpdateFileInfo(out DriverUpdateFileInfoModel? fileInfo, 33, version, tenant);
+            var updateResult = _drabevexUpdateClient.GetLatestUpdateFileInfo(out ServiceUpdateFileInfo? fileInfo, 33, version, tenant);
             // A null service result counts as failure with an empty message; file details are
             // mapped whenever the service returned them, even on failure.
             var retVal = new UpdateFileInfoResult
