@@ -74,16 +74,16 @@ namespace Drabevex.Services.Network
                 var buffer = new byte[1024];
                 while (clientWebSocketWrapper.State == WebSocketState.Open)
                 {
-                    var receivedWebSocketMassage = await clientWebSocketWrapper.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+                    var receiveResult = await clientWebSocketWrapper.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
 
                     // After a Close frame the state is no longer Open, so continue ends the loop.
-                    if (receivedWebSocketMassage.MessageType == WebSocketMessageType.Close)
+                    if (receiveResult.MessageType == WebSocketMessageType.Close)
                     {
                         _logger.LogInformation("WebSocket - received: websocket was closed");
                         continue;
                     }
 
-                    var message = Encoding.UTF8.GetString(buffer, 0, receivedWebSocketMassage.Count);
+                    var message = Encoding.UTF8.GetString(buffer, 0, receiveResult.Count);
 
                     if (string.IsNullOrEmpty(message))
                     {

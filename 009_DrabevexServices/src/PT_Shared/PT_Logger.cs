@@ -142,7 +142,7 @@ namespace PT_Shared
         {
             // Collects the current thread and process cultures next to the configured languages to
             // diagnose localisation mismatches.
-            var privateUseX = new Dictionary<string, string>()
+            var languageInfo = new Dictionary<string, string>()
             {
                 { "Thread.CurrentThread.CurrentUICulture", Thread.CurrentThread.CurrentUICulture.Name},
                 { "Thread.CurrentThread.CurrentCulture", Thread.CurrentThread.CurrentCulture.Name},
@@ -154,7 +154,7 @@ namespace PT_Shared
             var sb = new StringBuilder();
 
             sb.AppendLine();
-            sb.AppendLine(PT_Utilities.FormatToTable(privateUseX));
+            sb.AppendLine(PT_Utilities.FormatToTable(languageInfo));
 
             return sb.ToString();
         }
