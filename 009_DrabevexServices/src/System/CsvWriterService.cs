@@ -78,6 +78,6 @@ public class CsvWriterService : ICsvWriterService
 			return cell;
 		}
 
-		return "\"" + cell.Replace("\"", "\"\"") + "\"";
+		return QuoteCell(cell);
 	}
 }
