@@ -22,6 +22,7 @@ namespace Drabevex.Ui.Commands
                        // 000 ms timeout token reaches only the authenticate calls, not session
                        // initialization or box selection.
                        var cancellationTokenSource = cancellationTokenSourceFactory.Create(TimeSpan.FromMilliseconds(15000));
+                       var loginCompleted = false;
                        try
                        {
                            // A null parameter is logged by the catch below with host "null" rather
@@ -55,6 +56,7 @@ namespace Drabevex.Ui.Commands
                                // HandleLoginSuccessful throws, this callback has already run and
                                // the error is only logged.
                                credentials.OnLoginCompletedSuccessfully?.Invoke();
+                               loginCompleted = true;
                                await sessionInitializationService.HandleLoginSuccessful(loginResult);
                                // The box selection view appears only when the setting is Show.
                                if (appSettingsService.BoxSelectionBehaviour == BoxSelectionBehaviour.Show)
@@ -70,6 +72,12 @@ namespace Drabevex.Ui.Commands
                        catch (Exception ex)
                        {
                            logger.LogExceptionWithScope(ex, $"Error during login for server {credentials?.HostName ?? "null"}");
+                           // A login that failed before success was reported, e.g. by the timeout,
+                           // ends with an error for the UI.
+                           if (!loginCompleted)
+                           {
+                               credentials?.OnLoginError?.Invoke(LoginResultRestApi.Unexpected);
+                           }
                        }
                        finally
                        {

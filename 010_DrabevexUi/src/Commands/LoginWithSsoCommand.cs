@@ -21,6 +21,7 @@ namespace Drabevex.Ui.Commands
                        // Created before the try so finally disposes it; the 15 000 ms timeout
                        // token reaches only AuthenticateSso.
                        var cancellationTokenSource = cancellationTokenSourceFactory.Create(TimeSpan.FromMilliseconds(15000));
+                       var loginCompleted = false;
                        try
                        {
                            if (credentials == null)
@@ -34,6 +35,7 @@ namespace Drabevex.Ui.Commands
                                // Runs before session setup, so a later failure there is only
                                // logged after the UI was told of success.
                                credentials.OnLoginCompletedSuccessfully?.Invoke();
+                               loginCompleted = true;
                                // Unlike the password login, the SSO URL is passed on to session
                                // initialization.
                                await sessionInitializationService.HandleLoginSuccessful(loginResult, credentials.SsoUrl);
@@ -50,6 +52,12 @@ namespace Drabevex.Ui.Commands
                        catch (Exception ex)
                        {
                            logger.LogExceptionWithScope(ex, $"Error during sso login for server {credentials?.HostName ?? "null"}");
+                           // A login that failed before success was reported, e.g. by the timeout,
+                           // ends with an error for the UI.
+                           if (!loginCompleted)
+                           {
+                               credentials?.OnLoginError?.Invoke(LoginResultRestApi.Unexpected);
+                           }
                        }
                        finally
                        {

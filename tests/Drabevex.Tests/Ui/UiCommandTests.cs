@@ -113,6 +113,28 @@ public class UiCommandTests
     }
 
     [Fact]
+    public async Task LoginThatTimesOutEndsWithAnError()
+    {
+        // The commands' 15 s timeout, passed at once.
+        var tokenSources = Substitute.For<ICancellationTokenSourceFactory>();
+        tokenSources.Create(Arg.Any<TimeSpan>()).Returns(ci => new CancellationTokenSource(ci.Arg<TimeSpan>() == TimeSpan.FromSeconds(15) ? TimeSpan.Zero : ci.Arg<TimeSpan>()));
+        tokenSources.Create().Returns(_ => new CancellationTokenSource());
+        await using var host = await Start(services => services.AddSingleton(tokenSources));
+
+        Assert.Equal("Unexpected", await Login(host, "alice", "alice-pw"));
+        var end = new TaskCompletionSource<string>();
+        host.Get<ILoginWithSsoCommand>().Execute(new UserLoginSsoAuth(host.HostName)
+        {
+            SsoUrl = $"https://{host.HostName}/acme",
+            Cookies = [],
+            UserIdForReLogin = null!,
+            OnLoginError = result => end.TrySetResult(result.ToString()),
+            OnLoginCompletedSuccessfully = () => end.TrySetResult("ok")
+        });
+        Assert.Equal("Unexpected", await end.Task.WaitAsync(Wait));
+    }
+
+    [Fact]
     public async Task RemoveAccountAsksAndRemovesTheLocalDataOnConfirm()
     {
         await using var host = await Start();
