@@ -50,6 +50,8 @@ public class RemoveAccountService : IRemoveAccountService
 				// The box name serves as fallback path when no placeholder is stored.
 				await _deleteFromFilesystemService.DeleteBoxFromFilesystem(deleteFromFilesystemPlaceholderIdentifier, box.Name!);
 				await _deleteLocalDataService.RemoveAllLocalDataForBox(box);
+				// Only the sync error states of this account's boxes are cleared.
+				await _syncErrorStateService.ClearAllSyncErrorStatesForBox(box);
 			}
 
 			// Logout runs only with an active connection and a stored user; the user record is
@@ -63,9 +65,6 @@ public class RemoveAccountService : IRemoveAccountService
 			}
 
 			await _drabevexDbAccessService.DeleteUser(drabevexHostKey);
-
-			// All sync error states are cleared, not only those of this account.
-			await _syncErrorStateService.ClearAllSyncErrorStates();
 
 			_logger.LogInfoWithScope(
 				$"Removing local content for user {drabevexHostKey.UserId} and server {drabevexHostKey.HostName} was completed successfully.");

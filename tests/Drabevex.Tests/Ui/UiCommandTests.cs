@@ -143,6 +143,10 @@ public class UiCommandTests
         Assert.True(Directory.Exists(host.InSyncRoot("Projects")));
         var db = host.Get<IDrabevexDbAccessService>();
         var user = (await db.GetAllUsers()).Single();
+        var errorStates = host.Get<ISyncErrorStateService>();
+        await errorStates.SetItemToErrorState(host.InSyncRoot("Projects"), SyncErrorState.ERROR_UNKNOWN);
+        // Another account's box keeps its error.
+        await errorStates.SetItemToErrorState(host.InSyncRoot("Bob only"), SyncErrorState.ERROR_UNKNOWN);
         var dialogs = host.Get<IUserInteractionService>();
         dialogs.ShowDialog(default!, default, default, default, default, default, default).ReturnsForAnyArgs(ci =>
         {
@@ -160,6 +164,7 @@ public class UiCommandTests
         Assert.False(Directory.Exists(host.InSyncRoot("Projects")));
         Assert.Empty(await db.GetAllBoxes());
         Assert.Null(await db.GetPlaceholderByRelativePath("Projects"));
+        Assert.Equal(["Bob only"], (await db.GetAllItemSyncStates()).Select(s => s.RelativePath));
         Assert.Empty(host.Get<IServerAndUserConnectionService>().GetConnections());
     }
 
