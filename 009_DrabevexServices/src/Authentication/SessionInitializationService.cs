@@ -53,10 +53,6 @@ public class SessionInitializationService : ISessionInitializationService
     /// </summary>
     public async Task HandleLoginSuccessful(LoginResultModel loginResult, string? ssoUrl = null)
     {
-        // Make sure explorer statics are up to date.
-        // See class level documentation for reasons.
-        _openWindowsExplorerService.OpenDrabevexDriveInExplorer();
-
         // The user record is stored before any queue or sync starts, so the services started below
         // run after the account's host key, names and sign-out address are saved.
         await _drabevexDbAccessService.InsertOrUpdateUser(new UserModel()
@@ -76,5 +72,9 @@ public class SessionInitializationService : ISessionInitializationService
         // Sync so all files are present in the drabevex folder.
         // This is considerd to have succeeded if all the files do not, and will not, need to be synced in the websocket receiver.
         await _syncService.SyncForAllActiveSessions();
+
+        // Make sure explorer statics are up to date.
+        // See class level documentation for reasons.
+        _openWindowsExplorerService.OpenDrabevexDriveInExplorer();
     }
 }

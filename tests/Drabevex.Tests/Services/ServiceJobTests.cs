@@ -38,7 +38,12 @@ public class ServiceJobTests
     public async Task FullSync_FillsTheDatabaseAndAsksTheDriveForPlaceholdersOfSelectedBoxesOnly()
     {
         await using var h = await new TestHost().StartAsync();
+        // Explorer opens the drive only after the login's sync has stored the boxes.
+        var boxesWhenExplorerOpened = 0;
+        h.Get<IOpenWindowsExplorerService>().When(e => e.OpenDrabevexDriveInExplorer())
+            .Do(_ => boxesWhenExplorerOpened = h.Get<IDrabevexDbAccessService>().GetAllBoxes().Result.Count());
         await h.LoginAsync("alice", "alice-pw");
+        Assert.Equal(3, boxesWhenExplorerOpened);
 
         await h.SelectAndSyncAsync("b1", "b2");
 
