@@ -207,9 +207,10 @@ namespace DRABEVEX.Services
 
         /// <summary>
         /// The choice is sent as the text TRUE or FALSE in the query string, not in the body. The
-        /// response is read but not used.
+        /// response is read but not used. False tells that the request failed or its response
+        /// could not be read.
         /// </summary>
-        public void ProcessCTA(string boxID, bool isAgree = true)
+        public bool ProcessCTA(string boxID, bool isAgree = true)
         {
             try
             {
@@ -217,25 +218,27 @@ namespace DRABEVEX.Services
                 string CTAurl = string.Format(GetCTAUrl + "{0}/_cta?opt={1}", boxID, agreeOption);
                 string reqBody = GetReqString<string>(null);
                 string resp = GetJsonResponse<string>(CTAurl, reqBody, userSession, "Post");
+                return true;
             }
-            catch { }
+            catch { return false; }
 
         }
 
         /// <summary>
         /// The node ids are sent as a bare JSON array, without the token envelope that GetReqString
-        /// adds to the other calls.
+        /// adds to the other calls. False tells that the request failed or its response could not
+        /// be read.
         /// </summary>
-        public void ChangePDFAttribute(string boxID, string AttributeType, string[] nodeId)
+        public bool ChangePDFAttribute(string boxID, string AttributeType, string[] nodeId)
         {
             try
             {
                 string pdfAttributeURL = string.Format(setPDFAttribute + "/{0}/files?opt={1}", boxID, AttributeType);
                 string reqBody = JsonConvert.SerializeObject(nodeId);
                 string resp = GetJsonResponse<string>(pdfAttributeURL, reqBody, userSession, "Post");
-               
+                return true;
             }
-            catch { }
+            catch { return false; }
         }
 
         private static string ConvertStringArrayToString(string[] array)

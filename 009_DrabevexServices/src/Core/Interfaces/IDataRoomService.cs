@@ -53,14 +53,14 @@ namespace DRABEVEX.Services.Core.Interfaces
         string GetCTAText(string boxID);
 
         /// <summary>
-        /// Defaults to agreeing.
+        /// Defaults to agreeing. Returns false when the choice was not recorded.
         /// </summary>
-        void ProcessCTA(string boxID, bool isAgree = true);
+        bool ProcessCTA(string boxID, bool isAgree = true);
 
         /// <summary>
-        /// Applies one attribute type to every listed node.
+        /// Applies one attribute type to every listed node. Returns false when that failed.
         /// </summary>
-        void ChangePDFAttribute(string boxID, string AttributeType, string[] nodeId);
+        bool ChangePDFAttribute(string boxID, string AttributeType, string[] nodeId);
 
     }
 }
