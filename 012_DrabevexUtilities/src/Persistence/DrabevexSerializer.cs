@@ -22,10 +22,11 @@ public static class DrabevexSerializer
 
     public static T? Deserialize<T>(string? serialized)
     {
-        Type innerType = typeof(T);
+        // A nullable value type gets the handling of its underlying type.
+        Type innerType = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
         // A null input returns default straight away only for nullable types. Otherwise it falls
         // through to the per-type handling below.
-        if (serialized == null && innerType.IsNullable())
+        if (serialized == null && typeof(T).IsNullable())
             return default;
 
         // General handling for enumerations
@@ -40,17 +41,17 @@ public static class DrabevexSerializer
         return innerType switch
         {
             Type t when t == typeof(bool) =>
-                (T)Convert.ChangeType(GetNullableBoolValue(serialized), typeof(T)),
+                GetNullableBoolValue(serialized) is { } boolValue ? (T)(object)boolValue : default,
             Type t when t == typeof(string) =>
                 (T)Convert.ChangeType(serialized, typeof(T)),
             Type t when t == typeof(DateOnly) =>
 #pragma warning disable CS8600
                 serialized != null
-                    ? (T)Convert.ChangeType(DateOnly.ParseExact(serialized, FormatDateOnly, CultureInfo.InvariantCulture), typeof(T))
+                    ? (T)Convert.ChangeType(DateOnly.ParseExact(serialized, FormatDateOnly, CultureInfo.InvariantCulture), innerType)
                     : default,
             Type t when t == typeof(TimeOnly) =>
                 serialized != null
-                    ? (T)Convert.ChangeType(TimeOnly.ParseExact(serialized, FormatTimeOnly, CultureInfo.InvariantCulture), typeof(T))
+                    ? (T)Convert.ChangeType(TimeOnly.ParseExact(serialized, FormatTimeOnly, CultureInfo.InvariantCulture), innerType)
                     : default,
 #pragma warning restore CS8600
 
@@ -67,7 +68,7 @@ public static class DrabevexSerializer
     /// </summary>
     public static string? Serialize<T>(T? value)
     {
-        Type innerType = typeof(T);
+        Type innerType = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
         if (value == null)
             return null;
 

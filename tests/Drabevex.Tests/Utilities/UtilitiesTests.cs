@@ -2,6 +2,7 @@ using Drabevex.Contracts.Enums;
 using Drabevex.Contracts.Models;
 using Drabevex.Utilities.Extensions;
 using Drabevex.Utilities.Localization;
+using Drabevex.Utilities.Persistence;
 using Drabevex.Utilities.Placeholders;
 
 namespace Drabevex.Tests.Utilities;
@@ -81,4 +82,17 @@ public class UtilitiesTests
     [InlineData("", CultureInfoKey.FollowSystem)]
     public void GetCultureInfoKey_parses_the_two_letter_language(string culture, CultureInfoKey expected) =>
         Assert.Equal(expected, CultureInfoService.GetCultureInfoKey(culture));
+
+    // Stored settings: a nullable value type is read in its type's plain form; a bool other than
+    // the exact True/False, and a missing one, read as false.
+    [Fact]
+    public void Serializer_reads_the_plain_form_also_for_nullable_types()
+    {
+        Assert.True(DrabevexSerializer.Deserialize<bool?>("True"));
+        Assert.Equal(new DateOnly(2026, 12, 17), DrabevexSerializer.Deserialize<DateOnly?>("2026-12-17"));
+        Assert.Equal(new TimeOnly(8, 30), DrabevexSerializer.Deserialize<TimeOnly?>("08:30:00.000"));
+        Assert.Equal(true, DrabevexSerializer.Deserialize<bool?>(DrabevexSerializer.Serialize<bool?>(true)));
+        Assert.False(DrabevexSerializer.Deserialize<bool>("true"));
+        Assert.False(DrabevexSerializer.Deserialize<bool>(null));
+    }
 }
