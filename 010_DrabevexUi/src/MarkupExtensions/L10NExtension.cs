@@ -7,12 +7,12 @@ namespace Drabevex.Ui.MarkupExtensions;
 public class L10NExtension : MarkupExtension
 {
     /// <summary>
-    /// Unless the markup sets them, the designer shows the key, with English as the design-time
-    /// language.
+    /// Unless the markup sets them, the text is in the user's language, and English is the
+    /// language that a mode forcing one uses.
     /// </summary>
     public L10NExtension()
     {
-        DesignTimeMode = DesignTimeValueMode.Key;
+        DesignTimeMode = DesignTimeValueMode.Default;
         DesignTimeLanguage = CultureInfoKey.EN;
     }
 
